@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
+using ScreenSharp.MiscClasses;
 
 namespace ScreenSharp
 {

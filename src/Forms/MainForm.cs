@@ -1,4 +1,3 @@
-using AboPersistance;
 using ScreenSharp.AppControls;
 using ScreenSharp.AppLevel;
 using ScreenSharp.DrawnCapture;

@@ -122,10 +122,10 @@ namespace ScreenSharp.MiscClasses
         {
             if (Properties.Settings.Default.CheckForUpdates)
             {
-                AboPersistance.Updating.QuietUpdater updater =
-                    new AboPersistance.Updating.QuietUpdater(Properties.Resources.DownloadLink);
+                AppLevel.UpdateChecker checker =
+                    new AppLevel.UpdateChecker(Properties.Resources.DownloadLink, Properties.Resources.UpdatePage);
 
-                updater.Check();
+                checker.BeginChecking(true);
             }
         }
 
@@ -287,7 +287,7 @@ namespace ScreenSharp.MiscClasses
         /// Gives the smallest rectangle covering all the bounds. For example, (0,0,10,10) and
         /// (20,5,10,10) give (0,0,30,15).
         /// </summary>
-        public static Rectangle UniteRects(List<WindowInfo> infos)
+        public static Rectangle UniteRects(this List<WindowInfo> infos)
         {
             int minX = int.MaxValue;
             int minY = int.MaxValue;

@@ -2,8 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using ScreenSharp.MiscClasses;
 
-namespace ScreenSharp
+namespace ScreenSharp.AppControls
 {
 	public class ColorPicker : Control
 	{
