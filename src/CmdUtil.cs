@@ -67,7 +67,7 @@ namespace ScreenSharp
 				 * They are looped since there could be an infinite number of screenshot types 
 				 * entered such as '/f /f /f' to capture all of the screens in order
 				*/
-				for (int i = 0; i < _args.Count; i++) {
+				for (int i = 0, count = _args.Count; i < count && HasArgs; i++) {
 					//Capture all of the windows of this app
 					CaptureAllAppWindows();
 					//capture the screen as an image
@@ -324,14 +324,13 @@ namespace ScreenSharp
 
 		string GetNextFileName()
 		{
-			string dir = _destination.TrimEnd('\\') + "\\";
 			int num = 1;
 			string ext = _imageFormat.ToString().ToLower();
-			string format = "{0}Screenshot{1}.{2}";
-			while (File.Exists(string.Format(format, dir, num, ext))) {
+			string format = "Screenshot{0}.{1}";
+			while (File.Exists(Path.Combine(_destination, string.Format(format, num, ext)))) {
 				num++;
 			}
-			return string.Format(format, dir, num, ext);
+			return Path.Combine(_destination, string.Format(format, num, ext));
 		}
 
 		void RemoveArgAtIndex()

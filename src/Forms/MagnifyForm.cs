@@ -196,7 +196,7 @@ namespace ScreenSharp.Forms
             // copies a 62x62 patch (integer division drops the remainder). Zoom is clamped to at
             // least 1 by the setter, which keeps the divisor nonzero when set through the
             // property.
-            _bitmap = new Bitmap(Width / _zoomLevel, Height / _zoomLevel, PixelFormat.Format16bppRgb565);
+            _bitmap = new Bitmap(Width / _zoomLevel, Height / _zoomLevel, PixelFormat.Format32bppRgb);
 
             // The buffer limit is one pixel larger than the control, so the context can allocate a
             // buffer covering the whole client area.
