@@ -563,6 +563,8 @@ namespace ScreenSharp.AppControls
 
             var cropArea = new Rectangle(cropX, cropY,
                 cropWidth, cropHeight);
+            // Rounding can push a frame at the right or bottom edge one pixel past the bitmap.
+            cropArea.Intersect(new Rectangle(Point.Empty, _bitmap.Size));
 
             PixelFormat outputformat = (OutputFormat == PixelFormat.DontCare) ? _bitmap.PixelFormat :
                 OutputFormat;

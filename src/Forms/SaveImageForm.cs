@@ -210,7 +210,8 @@ namespace ScreenSharp.Forms
                 saveDialog.Filter = ImageFileType.SaveFilter;
                 saveDialog.FilterIndex = Settings.Default.SaveFilterIndex;
 
-                // The format follows the stored filter index, chosen before the dialog opens.
+                // The default name follows the stored filter index; the file follows the filter
+                // chosen in the dialog.
                 var chosenFormat = ImageFileType.FilterIndexToImageFormat(saveDialog.FilterIndex);
 
                 string defaultPath = System.IO.Path.Combine(Settings.Default.LastSaveDir, DesiredName + '.' + chosenFormat);
@@ -220,6 +221,7 @@ namespace ScreenSharp.Forms
 
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 { // if we want to save it
+                    chosenFormat = ImageFileType.FilterIndexToImageFormat(saveDialog.FilterIndex);
                     try
                     {
                         Bitmap.Save(saveDialog.FileName, chosenFormat);
