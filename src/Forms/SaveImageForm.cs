@@ -175,10 +175,6 @@ namespace ScreenSharp.Forms
 			// set up completion event to fire
 			uploader.UploadComplete += (s, args) =>
 			{
-				// The link is copied before the error check, so it reaches the clipboard even when
-				// the upload reports no data.
-				Clipboard.SetText(args.ImageLink); // image link paste into clipboard
-
 				// On failure the button is enabled again so the user can retry, and the tray icon
 				// is hidden and disposed because no balloon will be shown to close it.
 				if (args.NoData) // error occurred
@@ -189,6 +185,7 @@ namespace ScreenSharp.Forms
 					return;
 				}
 
+				Clipboard.SetText(args.ImageLink); // image link paste into clipboard
 
 				// complete
 				notify.ShowBalloonTip(2000, @"Upload Complete!", @"The link has been copied to your clipboard",

@@ -38,12 +38,12 @@ namespace ScreenSharp.ScreenshotUtilities.SimpleBorders
             grpWidths.Controls.AddRange(_sliders);
             grpWidths.Controls.AddRange(_colors);
 
-            var grpLocking = new Grouper { Name = "grpLocking", Text = "Smart Locking", CaptionIndent = 20, Font = new Font("Arial", 14F, FontStyle.Bold), ForeColor = Color.Silver, BackColor = Color.DimGray, Location = new Point(658, 492), Size = new Size(160, 104), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            var grpLocking = new Grouper { Name = "grpLocking", Text = "Smart Locking", CaptionIndent = 20, Font = new Font("Arial", 14F, FontStyle.Bold), ForeColor = Color.Silver, BackColor = Color.DimGray, Location = new Point(658, 492), Size = new Size(170, 104), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             string[] names = { "None", "Left", "Middle", "Right", "All" };
             for (int i = 0; i < names.Length; i++)
             {
                 var locking = (SmartLocking)Enum.Parse(typeof(SmartLocking), names[i]);
-                var radio = new RadioButton { Text = names[i], Font = new Font("Arial", 9F, FontStyle.Bold), ForeColor = Color.Black, Location = new Point(12 + (i % 2) * 72, 26 + (i / 2) * 24), AutoSize = true, Checked = names[i] == "All" };
+                var radio = new RadioButton { Text = names[i], Font = new Font("Arial", 9F, FontStyle.Bold), ForeColor = Color.Black, Location = new Point(10 + (i % 2) * 78, 26 + (i / 2) * 24), Size = new Size(78, 20), Checked = names[i] == "All" };
                 radio.CheckedChanged += (s, e) => { if (((RadioButton)s).Checked) Locking = locking; };
                 grpLocking.Controls.Add(radio);
             }
