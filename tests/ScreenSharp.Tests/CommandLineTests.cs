@@ -1,0 +1,64 @@
+using System.Drawing;
+using System.Linq;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ScreenSharp.Tests
+{
+    public class CommandLineTests
+    {
+        static Size ImageSize(string file)
+        {
+            using (var image = Image.FromFile(file)) return image.Size;
+        }
+
+        [Fact]
+        public void RegionGoesToTheFileInTheFormatOfItsExtension()
+        {
+            string file = Path.Combine(TestHelpers.NewFolder(), "region.png");
+            new CmdUtil(new[] { file, "10,20,200,100", "50" }).ProcessCommands();
+
+            Assert.Equal(new Size(200, 100), ImageSize(file));
+            Assert.Equal(System.Drawing.Imaging.ImageFormat.Png.Guid, Image.FromFile(file).RawFormat.Guid);
+        }
+
+        [Fact]
+        public void FolderDestinationNumbersOneFilePerScreenSwitch()
+        {
+            string dir = TestHelpers.NewFolder();
+            new CmdUtil(new[] { dir, ".gif", "-f", "-f0", "-fw", "-nomsg", "10" }).ProcessCommands();
+
+            Assert.Equal(new[] { "Screenshot1.gif", "Screenshot2.gif", "Screenshot3.gif" },
+                new DirectoryInfo(dir).GetFiles().Select(f => f.Name).OrderBy(n => n));
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, ImageSize(Path.Combine(dir, "Screenshot1.gif")));
+        }
+
+        [Fact]
+        public void WindowTitleCapturesThatWindowsRectangle()
+        {
+            string file = Path.Combine(TestHelpers.NewFolder(), "window.bmp");
+            using (var form = new Form { Text = "Cmd Target Window", FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(50, 60, 320, 180) })
+            {
+                form.Show();
+                TestHelpers.Pump(500);
+                new CmdUtil(new[] { file, "-w:CMD target window" }).ProcessCommands();
+                Assert.Equal(form.Bounds.Size, ImageSize(file));
+            }
+        }
+
+        [Fact]
+        public void BadScreenIndexShowsItsErrorUnlessSuppressed()
+        {
+            string dir = TestHelpers.NewFolder();
+            using (var boxes = new TestHelpers.MessageBoxWatcher())
+            {
+                new CmdUtil(new[] { dir, "-f9", "-nomsg" }).ProcessCommands();
+                Assert.Empty(boxes.Messages);
+                new CmdUtil(new[] { dir, "-f9" }).ProcessCommands();
+                Assert.Contains("The screen at the index specified does not exist", boxes.Messages);
+            }
+            Assert.Empty(Directory.GetFiles(dir));
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ScreenSharp.Tests
+{
+    /// <summary>
+    /// Drives the program as a user would on the test's X display: xdotool for the mouse and
+    /// keyboard, the message loop pumped while waiting, message boxes answered and recorded.
+    /// </summary>
+    static class TestHelpers
+    {
+        public static void Xdotool(string args)
+        {
+            using (var process = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+                process.WaitForExit();
+            Pump(150);
+        }
+
+        /// <summary>
+        /// Runs the message loop for the given time, or until done returns true.
+        /// </summary>
+        public static bool Pump(int milliseconds, Func<bool> done = null)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                if (done != null && done()) return true;
+                Thread.Sleep(10);
+            }
+            return done != null && done();
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+            var type = target as Type ?? target.GetType();
+            return type.GetMethod(method, flags).Invoke(target is Type ? null : target, args);
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            return (T)target.GetType().GetField(name, flags).GetValue(target);
+        }
+
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "screensharp-tests", Path.GetRandomFileName().Replace(".", ""));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// Answers every message box shown while the timer runs, keeping its text.
+        /// </summary>
+        public sealed class MessageBoxWatcher : IDisposable
+        {
+            readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+            public readonly List<string> Messages = new List<string>();
+
+            public MessageBoxWatcher()
+            {
+                _timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (form.GetType().Name != "MessageBoxForm") continue;
+                        var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        form.DialogResult = DialogResult.Cancel;
+                        form.Close();
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+            }
+        }
+    }
+}
