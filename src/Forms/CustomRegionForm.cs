@@ -72,11 +72,7 @@ namespace ScreenSharp.Forms
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
-			if (e.Button == MouseButtons.Right)
-			{
-				Finish(true);
-			}
-			else if (e.Button == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left)
 			{
 				_dragIndex = _nodeSet.HoveredNodeIndex;
 				if (_dragIndex == -1)
@@ -101,6 +97,8 @@ namespace ScreenSharp.Forms
 		{
 			base.OnMouseUp(e);
 			_dragIndex = -1;
+			if (e.Button == MouseButtons.Right)
+				Finish(true);
 		}
 
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
