@@ -37,6 +37,21 @@ namespace ScreenSharp.Tests
             return done != null && done();
         }
 
+        /// <summary>
+        /// The targets the clipboard offers, read with xclip as another program would, while this
+        /// one answers.
+        /// </summary>
+        public static string ClipboardTargets()
+        {
+            var info = new ProcessStartInfo("xclip", "-selection clipboard -t TARGETS -o") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = Process.Start(info))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                Pump(5000, () => process.HasExited && output.IsCompleted);
+                return output.Result;
+            }
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             var flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -65,15 +80,19 @@ namespace ScreenSharp.Tests
             readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
             public readonly List<string> Messages = new List<string>();
 
-            public MessageBoxWatcher()
+            /// <summary>
+            /// Watches message boxes, or the forms of the named type, keeping their labels' text.
+            /// </summary>
+            public MessageBoxWatcher(string typeName = "MessageBoxForm")
             {
                 _timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (form.GetType().Name != "MessageBoxForm") continue;
+                        if (form.GetType().Name != typeName || !form.Visible) continue;
                         var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        Messages.Add(text != null ? (string)text.GetValue(form)
+                            : string.Join("\n", form.Controls.Cast<Control>().Select(c => c.Text)));
                         form.DialogResult = DialogResult.Cancel;
                         form.Close();
                     }
