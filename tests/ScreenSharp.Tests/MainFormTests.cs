@@ -99,7 +99,7 @@ namespace ScreenSharp.Tests
             Assert.Equal(new Size(40, 30), Saved("Shot2.jpg"));
             using (var image = Image.FromFile(Path.Combine(_folder, "Shot1.jpg")))
                 Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
-            Assert.Contains("PIXMAP", TestHelpers.ClipboardTargets());
+            Assert.True(TestHelpers.ClipboardHasImage());
         }
 
         [Fact]

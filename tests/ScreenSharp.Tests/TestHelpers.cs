@@ -38,10 +38,20 @@ namespace ScreenSharp.Tests
         }
 
         /// <summary>
-        /// The targets the clipboard offers, read with xclip as another program would, while this
-        /// one answers.
+        /// Whether the clipboard offers an image, asked with xclip as another program would ask,
+        /// while this one answers; the program may take a moment to own the clipboard.
         /// </summary>
-        public static string ClipboardTargets()
+        public static bool ClipboardHasImage()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                if (ClipboardTargets().Contains("PIXMAP")) return true;
+                Pump(200);
+            }
+            return false;
+        }
+
+        static string ClipboardTargets()
         {
             var info = new ProcessStartInfo("xclip", "-selection clipboard -t TARGETS -o") { UseShellExecute = false, RedirectStandardOutput = true };
             using (var process = Process.Start(info))
