@@ -50,13 +50,22 @@ static void begin(void) { pthread_mutex_lock(&lock); x_error = 0; old_handler = 
 static int end(void) { XSync(dpy, False); XSetErrorHandler(old_handler); pthread_mutex_unlock(&lock); return x_error; }
 
 static void *hotkey_thread(void *arg);
+static pthread_t thread;
+static volatile int stopping;
 
 static void init(void)
 {
-    pthread_t thread;
     XInitThreads();
     dpy = XOpenDisplay(NULL);
     if (dpy) pthread_create(&thread, NULL, hotkey_thread, NULL);
+}
+
+/* Stops the hot key thread before the process's libraries are torn down. */
+__attribute__((destructor)) static void stop(void)
+{
+    if (!dpy) return;
+    stopping = 1;
+    pthread_join(thread, NULL);
 }
 
 static int ready(void) { pthread_once(&once, init); return dpy != NULL; }
@@ -473,7 +482,7 @@ static void *hotkey_thread(void *arg)
     struct pollfd fd;
     fd.fd = ConnectionNumber(dpy);
     fd.events = POLLIN;
-    for (;;) {
+    while (!stopping) {
         begin();
         while (XPending(dpy)) {
             XEvent ev;
