@@ -44,6 +44,7 @@ namespace ScreenSharp.Forms
 		{
 			if (_magnifier == null) return;
 			DockMagnifier();
+			_magnifier.BringToFront();
 			_magnifier.UpdateGlass(rect);
 		}
 
