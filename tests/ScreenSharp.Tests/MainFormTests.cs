@@ -103,6 +103,21 @@ namespace ScreenSharp.Tests
         }
 
         [Fact]
+        public void SaveDialogModeWritesTheChosenTypeAndRemembersIt()
+        {
+            Settings.Default.SaveModeIndex = 1;
+            Settings.Default.SaveFilterIndex = 2;
+            string file = Path.Combine(_folder, "picked.jpg");
+            using (TestHelpers.AnswerSaveDialog(file, 4))
+                TestHelpers.Call(Start(), "SaveImageToFile", new Bitmap(40, 30), "Shot");
+
+            using (var image = Image.FromFile(file))
+                Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+            Assert.Equal(4, Settings.Default.SaveFilterIndex);
+            Assert.Equal(_folder, Settings.Default.LastSaveDir);
+        }
+
+        [Fact]
         public void InstantRegionCommandCapturesAndCloses()
         {
             bool closed = false;

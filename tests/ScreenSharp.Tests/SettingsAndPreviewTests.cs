@@ -135,6 +135,28 @@ namespace ScreenSharp.Tests
         }
 
         [Fact]
+        public void PreviewAcceptSavesTheCroppedImageInTheTypeChosenInTheDialog()
+        {
+            Settings.Default.SaveFilterIndex = 1;
+            string file = Path.Combine(TestHelpers.NewFolder(), "accepted.png");
+            var form = Preview(new Bitmap(400, 300));
+            var box = TestHelpers.Field<PictureCropBox>(form, "pictureBox");
+            var whole = box.CroppingRectangle;
+            box.CroppingRectangle = new RectangleF(whole.X, whole.Y, whole.Width / 2, whole.Height / 2);
+            Size cropped = box.GetCroppedBitmap().Size;
+
+            using (TestHelpers.AnswerSaveDialog(file, 2))
+                TestHelpers.Call(form, "btnAccept_LeftMouseClick", null, EventArgs.Empty);
+
+            using (var image = Image.FromFile(file))
+            {
+                Assert.Equal(ImageFormat.Png.Guid, image.RawFormat.Guid);
+                Assert.Equal(cropped, image.Size);
+            }
+            Assert.True(form.IsDisposed || !form.Visible);
+        }
+
+        [Fact]
         public void PreviewCopiesTheImageAndDiscardClosesWithoutAFile()
         {
             var form = Preview(new Bitmap(120, 80));

@@ -83,6 +83,28 @@ namespace ScreenSharp.Tests
         }
 
         /// <summary>
+        /// Answers the next save dialog as a user would: types the file's path, picks the file
+        /// type by its 1-based filter index and presses Save.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerSaveDialog(string path, int filterIndex)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Save As" && f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                var boxes = dialog.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
+                var types = boxes.Single(b => b.Items.Cast<object>().Any(item => item.ToString() == "JPEG"));
+                types.SelectedIndex = filterIndex - 1;
+                boxes.Single(b => b != types).Text = path;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Answers every message box shown while the timer runs, keeping its text.
         /// </summary>
         public sealed class MessageBoxWatcher : IDisposable
