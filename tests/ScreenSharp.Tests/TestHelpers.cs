@@ -23,6 +23,25 @@ namespace ScreenSharp.Tests
         }
 
         /// <summary>
+        /// Starts stubs/web/server.py on a free port of this machine, storing uploads in folder.
+        /// </summary>
+        public static Process StartWebStandIn(string folder, out int port)
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            string dir = Path.GetDirectoryName(typeof(TestHelpers).Assembly.Location);
+            while (!File.Exists(Path.Combine(dir, "stubs", "web", "server.py")))
+                dir = Path.GetDirectoryName(dir);
+            string server = Path.Combine(dir, "stubs", "web", "server.py");
+            var process = Process.Start(new ProcessStartInfo("python3", "\"" + server + "\" " + port + " \"" + folder + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            process.StandardOutput.ReadLine();
+            return process;
+        }
+
+        /// <summary>
         /// Runs the message loop for the given time, or until done returns true.
         /// </summary>
         public static bool Pump(int milliseconds, Func<bool> done = null)

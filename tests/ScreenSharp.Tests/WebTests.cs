@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ScreenSharp.AppLevel;
@@ -29,13 +28,8 @@ namespace ScreenSharp.Tests
             // Completions come back through the message loop, as they do in the program; a modal
             // loop of an earlier test may have taken the loop's context away.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            int port = FreePort();
-            string dir = Path.GetDirectoryName(typeof(WebTests).Assembly.Location);
-            while (!File.Exists(Path.Combine(dir, "stubs", "web", "server.py")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            string server = Path.Combine(dir, "stubs", "web", "server.py");
-            _server = Process.Start(new ProcessStartInfo("python3", "\"" + server + "\" " + port + " \"" + _images + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _server.StandardOutput.ReadLine();
+            int port;
+            _server = TestHelpers.StartWebStandIn(_images, out port);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
         }
 
@@ -43,15 +37,6 @@ namespace ScreenSharp.Tests
         {
             if (!_server.HasExited) _server.Kill();
             _boxes.Dispose();
-        }
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         static Bitmap Red()
