@@ -34,9 +34,12 @@ namespace ScreenSharp.Forms
 		/// </summary>
 		public Bitmap CaptureRegion()
 		{
-			var path = new GraphicsPath();
-			path.AddPolygon(_points);
-			Rectangle bounds = Rectangle.Round(path.GetBounds());
+			Rectangle bounds;
+			using (var path = new GraphicsPath())
+			{
+				path.AddPolygon(_points);
+				bounds = Rectangle.Round(path.GetBounds());
+			}
 			bounds.Width = System.Math.Max(bounds.Width, 1);
 			bounds.Height = System.Math.Max(bounds.Height, 1);
 
@@ -49,7 +52,6 @@ namespace ScreenSharp.Forms
 				mask.AddPolygon(_points.Select(p => new Point(p.X - bounds.X, p.Y - bounds.Y)).ToArray());
 				DrawHelpers.ApplyMask(bitmap, mask);
 			}
-			path.Dispose();
 			return bitmap;
 		}
 

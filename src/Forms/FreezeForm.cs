@@ -65,7 +65,6 @@ namespace ScreenSharp.Forms
 		protected override void OnShown(System.EventArgs e)
 		{
 			base.OnShown(e);
-			Bounds = DrawHelpers.DisplayBounds;
 			if (UseMagnifier)
 			{
 				_magnifier = new MagnifyForm(DrawHelpers.DisplayBounds);

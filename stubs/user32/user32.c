@@ -313,14 +313,21 @@ int GetWindowPlacement(uintptr_t hwnd, WINDOWPLACEMENT *place)
     return end() == 0 && ok;
 }
 
-int GetWindowTextLengthW(uintptr_t hwnd)
+/* The window's name, read under the lock; the caller frees it. */
+static char *fetch_name(uintptr_t hwnd)
 {
     char *name;
-    int n = 0;
-    if (!ready()) return 0;
+    if (!ready()) return NULL;
     begin();
     name = window_name(hwnd);
     end();
+    return name;
+}
+
+int GetWindowTextLengthW(uintptr_t hwnd)
+{
+    char *name = fetch_name(hwnd);
+    int n = 0;
     if (name) { n = utf16_length(name); free(name); }
     return n;
 }
@@ -329,11 +336,9 @@ int GetWindowTextW(uintptr_t hwnd, uint16_t *buffer, int max)
 {
     char *name;
     int n = 0;
-    if (!ready() || max <= 0) return 0;
-    begin();
-    name = window_name(hwnd);
-    end();
+    if (max <= 0) return 0;
     buffer[0] = 0;
+    name = fetch_name(hwnd);
     if (name) { n = to_utf16(name, buffer, max); free(name); }
     return n;
 }

@@ -68,7 +68,7 @@ namespace ScreenSharp.Tests
         {
             using (var form = new SimpleBordersForm(Solid(100, 80, Color.Red)))
             {
-                form.Sliders[0].Value = 10;
+                TestHelpers.Field<SimpleSlider[]>(form, "_sliders")[0].Value = 10;
                 var output = Accepted(form).OutputBitmap;
 
                 Assert.Equal(new Size(160, 140), output.Size);
@@ -87,8 +87,8 @@ namespace ScreenSharp.Tests
         {
             using (var form = new SimpleBordersForm(Solid(10, 10, Color.Red)) { Locking = locking })
             {
-                form.Sliders[0].Value = 12;
-                Assert.Equal(new[] { 12, others, others }, form.Sliders.Select(s => s.Value));
+                TestHelpers.Field<SimpleSlider[]>(form, "_sliders")[0].Value = 12;
+                Assert.Equal(new[] { 12, others, others }, TestHelpers.Field<SimpleSlider[]>(form, "_sliders").Select(s => s.Value));
             }
         }
 

@@ -71,7 +71,7 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             Text = "Color Picker";
         }
 
-        internal static string ColorText(Color color)
+        static string ColorText(Color color)
         {
             return string.Format("#{0:X2}{1:X2}{2:X2} ({0}, {1}, {2})", color.R, color.G, color.B);
         }

@@ -76,8 +76,6 @@ namespace ScreenSharp.ScreenshotUtilities.SimpleBorders
 
         public SmartLocking Locking { get; set; }
 
-        internal SimpleSlider[] Sliders { get { return _sliders; } }
-
         /// <summary>
         /// The sliders' flags in Left, Middle, Right order; a slider moves with the others when its
         /// flag is within Locking.
