@@ -290,7 +290,7 @@ namespace ScreenSharp
 			for (int i = 0; i < _args.Count; i++) {
 				if (_args[i] == "-open" || _args[i] == "/open") {
 					try {
-						Process.Start(_destination);
+						SharpPathing.OpenDocument(_destination);
 					} catch (Win32Exception ex) {
 						ShowErrorMessage(ex.Message);
 					}

@@ -28,6 +28,9 @@ namespace ScreenSharp.AppControls
                 ControlStyles.ResizeRedraw |
                 ControlStyles.AllPaintingInWmPaint |
                 ControlStyles.OptimizedDoubleBuffer, true);
+            // A click leaves the focus where it was, e.g. on the hot key picker that Clear clears;
+            // PerformClick therefore asks Enabled and Visible rather than CanSelect.
+            SetStyle(ControlStyles.Selectable, false);
             UpdateGraphicsBuffer();
         }
 
@@ -135,7 +138,7 @@ namespace ScreenSharp.AppControls
         /// </summary>
         public void PerformClick()
         {
-            if (CanSelect)
+            if (Enabled && Visible)
             {
                 var me = new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0);
                 this.OnLeftMouseClick(me);

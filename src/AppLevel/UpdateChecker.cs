@@ -126,8 +126,8 @@ namespace ScreenSharp.AppLevel
         {
             try
             {
-                // The link is opened with the shell's default handler.
-                Process.Start(_downloadLink);
+                // The link is opened with the default handler.
+                SharpPathing.OpenDocument(_downloadLink);
             }
             catch (Win32Exception)
             {

@@ -265,6 +265,7 @@ namespace ScreenSharp.Forms
         }
         void CaptureAllScreens()
         {
+            Capturing = true;
             Hide();
 
             Misc.PlaySoundAsync(Resources.Click);
@@ -329,6 +330,7 @@ namespace ScreenSharp.Forms
 
         void CapturePrimaryScreen()
         {
+            Capturing = true;
             Hide();
 
             Misc.PlaySoundAsync(Resources.Click);
@@ -413,7 +415,7 @@ namespace ScreenSharp.Forms
             else
                 Misc.PlaySoundAsync(Resources.Cancel);
 
-            if (_instaCapuring)
+            if (_instaCapuring && e.ClickType != ClickFunction.Clear)
                 Close();
         }
 

@@ -700,6 +700,7 @@ namespace ScreenSharp.Forms
             this.hkPickAppWindows.TabIndex = 32;
             this.hkPickAppWindows.Text = "hotKeyPicker4";
             this.toolTip.SetToolTip(this.hkPickAppWindows, "All-Screens combined mode");
+            this.hkPickAppWindows.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HotKeyPicker_KeyDown);
             // 
             // btnClear
             // 

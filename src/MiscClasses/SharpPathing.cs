@@ -85,11 +85,21 @@ namespace ScreenSharp.MiscClasses
 				}
 			}
 		}
+		/// <summary>
+		/// Opens a document or link with its default program; off Windows xdg-open finds it.
+		/// </summary>
+		public static void OpenDocument(string path)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				Process.Start(path);
+			else
+				Process.Start("xdg-open", "\"" + path + "\"");
+		}
 		public static void StartProcess(string processName)
 		{
 			try
 			{
-				Process.Start(processName);
+				OpenDocument(processName);
 			}
 			catch (Win32Exception e)
 			{

@@ -33,6 +33,7 @@ namespace ScreenSharp.WindowCapture {
             // both forms are disposed.
             _frmOutline.FormClosed += (object o, FormClosedEventArgs s) => {
                 Canceled = true;
+                _clickType = ClickFunction.Cancel;
                 OnClicked();
                 Dispose();
             };

@@ -191,13 +191,14 @@ static int utf16_length(const char *s)
     return n;
 }
 
-/* Collects the children of w, and with deep their descendants too, in stacking order. */
+/* Collects the children of w, and with deep their descendants too, top first as user32 does
+   (XQueryTree lists them bottom first). */
 static void collect(Window w, int deep, Window **list, int *count)
 {
     Window r, parent, *kids = NULL;
     unsigned int n, i;
     if (!XQueryTree(dpy, w, &r, &parent, &kids, &n)) return;
-    for (i = 0; i < n; i++) {
+    for (i = n; i-- > 0;) {
         *list = realloc(*list, sizeof(Window) * (*count + 1));
         (*list)[(*count)++] = kids[i];
         if (deep) collect(kids[i], 1, list, count);

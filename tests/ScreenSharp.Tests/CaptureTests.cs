@@ -139,18 +139,20 @@ namespace ScreenSharp.Tests
         }
 
         [Fact]
-        public void WindowPickerCapturesTheWindowUnderTheCursor()
+        public void WindowPickerCapturesTheTopWindowUnderTheCursor()
         {
-            using (var target = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(400, 300, 240, 130) })
+            using (var lower = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(400, 300, 240, 130) })
+            using (var upper = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(430, 330, 100, 80) })
             {
-                target.Show();
+                lower.Show();
+                upper.Show();
                 TestHelpers.Pump(300);
                 var manager = new WindCapManager { OutlineColor = Color.Red, OutlineStyle = OutlineStyle.OutlineCenter };
                 var clicked = PickWith(manager, "mousemove 450 350 sleep 0.3 click 1");
 
                 Assert.Equal(ClickFunction.Capture, clicked.ClickType);
                 using (var bitmap = manager.Capture())
-                    Assert.Equal(new Size(240, 130), bitmap.Size);
+                    Assert.Equal(new Size(100, 80), bitmap.Size);
                 manager.Dispose();
             }
         }

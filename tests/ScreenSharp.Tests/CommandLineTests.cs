@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.IO;
@@ -44,6 +46,28 @@ namespace ScreenSharp.Tests
                 TestHelpers.Pump(500);
                 new CmdUtil(new[] { file, "-w:CMD target window" }).ProcessCommands();
                 Assert.Equal(form.Bounds.Size, ImageSize(file));
+            }
+        }
+
+        [Fact]
+        public void OpenHandsTheSavedFileToTheDesktopsOpener()
+        {
+            string dir = TestHelpers.NewFolder();
+            string opened = Path.Combine(dir, "opened.txt");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                string file = Path.Combine(dir, "shot.png");
+                new CmdUtil(new[] { file, "-f", "-open", "-nomsg" }).ProcessCommands();
+                Assert.True(TestHelpers.Pump(3000, () => File.Exists(opened) && new FileInfo(opened).Length > 0));
+                Assert.Equal(file, File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
 

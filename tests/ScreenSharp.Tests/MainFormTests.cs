@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ScreenSharp.Forms;
 using ScreenSharp.HotKeying;
@@ -62,6 +63,28 @@ namespace ScreenSharp.Tests
         {
             TestHelpers.Call(Start(), "btnAllScreens_Click", null, EventArgs.Empty);
             Assert.Equal(DrawHelpers.DisplayBounds.Size, Saved("All Screens Capture1.png"));
+        }
+
+        [Fact]
+        public void AllScreensPreviewHoldsOffTheHotKeysUntilItCloses()
+        {
+            Settings.Default.SaveModeIndex = 0;
+            var main = Start();
+            bool? capturing = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var preview = Application.OpenForms.OfType<SaveImageForm>().FirstOrDefault(f => f.Visible);
+                    if (preview == null) return;
+                    capturing = (bool)TestHelpers.Call(main, "get_Capturing");
+                    preview.Close();
+                };
+                timer.Start();
+                TestHelpers.Call(main, "btnAllScreens_Click", null, EventArgs.Empty);
+            }
+            Assert.True(capturing);
+            Assert.False((bool)TestHelpers.Call(main, "get_Capturing"));
         }
 
         [Fact]
@@ -132,6 +155,40 @@ namespace ScreenSharp.Tests
             TestHelpers.Xdotool("mouseup 1");
             Assert.True(TestHelpers.Pump(3000, () => closed));
             Assert.Equal(new Size(100, 60), Saved("Region Capture1.png"));
+        }
+
+        static void PressEscapeInThePicker()
+        {
+            var outline = Application.OpenForms.OfType<OutlineForm>().Single();
+            TestHelpers.Call(outline, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Escape));
+        }
+
+        [Fact]
+        public void EscapeInTheWindowPickerBringsTheMainWindowBack()
+        {
+            var main = Start();
+            main.Show();
+            TestHelpers.Call(main, "btnWindow_Click", null, EventArgs.Empty);
+            TestHelpers.Pump(300);
+            Assert.False(main.Visible);
+            PressEscapeInThePicker();
+            Assert.True(TestHelpers.Pump(2000, () => main.Visible));
+            Assert.False((bool)TestHelpers.Call(main, "get_Capturing"));
+        }
+
+        [Fact]
+        public void InstantWindowCommandKeepsThePickerAfterAClearAndEndsOnEscape()
+        {
+            bool closed = false;
+            var main = Start("-instant0");
+            main.FormClosed += (s, e) => closed = true;
+            main.Show();
+            TestHelpers.Pump(300);
+            TestHelpers.Xdotool("mousemove 100 700 sleep 0.3 keydown ctrl click 1");
+            TestHelpers.Xdotool("keyup ctrl click 3");
+            Assert.False(TestHelpers.Pump(1000, () => closed));
+            PressEscapeInThePicker();
+            Assert.True(TestHelpers.Pump(2000, () => closed));
         }
 
         [Fact]

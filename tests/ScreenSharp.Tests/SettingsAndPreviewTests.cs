@@ -77,17 +77,19 @@ namespace ScreenSharp.Tests
                 Misc.SetDefaultHotKeys2(manager);
                 var form = OpenSettings(manager);
                 var region = Find<HotKeyPicker>(form, "hkPickRegion");
-                var window = Find<HotKeyPicker>(form, "hkPickWindow");
+                var appWindows = Find<HotKeyPicker>(form, "hkPickAppWindows");
 
-                var duplicate = new KeyEventArgs(Keys.R | Keys.Control);
-                TestHelpers.Call(form, "HotKeyPicker_KeyDown", window, duplicate);
-                Assert.True(duplicate.SuppressKeyPress);
-                Assert.Contains("Key sequence already exists", boxes.Messages);
+                TestHelpers.Call(appWindows, "OnKeyDown", new KeyEventArgs(Keys.R | Keys.Control));
+                Assert.True(TestHelpers.Pump(2000, () => boxes.Messages.Contains("Key sequence already exists")));
+                Assert.Equal(new KeySequence(Keys.A, Modifiers.Ctrl | Modifiers.Alt), appWindows.Sequence);
 
                 Find<AppControls.RolloverButton>(form, "btnHKDefaults1").PerformClick();
                 Assert.Equal(new KeySequence(Keys.Snapshot, Modifiers.Ctrl), region.Sequence);
                 region.Focus();
-                TestHelpers.Call(form, "btnClear_LeftMouseClick", null, EventArgs.Empty);
+                var clear = Find<AppControls.RolloverButton>(form, "btnClear");
+                var centre = clear.PointToScreen(new Point(clear.Width / 2, clear.Height / 2));
+                TestHelpers.Xdotool("mousemove " + centre.X + " " + centre.Y + " sleep 0.2 click 1");
+                TestHelpers.Pump(300);
                 Assert.Equal(KeySequence.Empty, region.Sequence);
 
                 region.Sequence = new KeySequence(Keys.Q, Modifiers.Ctrl | Modifiers.Shift);

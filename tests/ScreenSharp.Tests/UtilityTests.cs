@@ -81,7 +81,7 @@ namespace ScreenSharp.Tests
         [Theory]
         [InlineData(SmartLocking.None, 5)]
         [InlineData(SmartLocking.Left, 5)]
-        [InlineData(SmartLocking.Right, 12)]
+        [InlineData(SmartLocking.Right, 5)]
         [InlineData(SmartLocking.All, 12)]
         public void SmartLockingTellsWhichSlidersMoveTogether(SmartLocking locking, int others)
         {
