@@ -130,6 +130,7 @@ namespace ScreenSharp.Forms
 
         void Application_ApplicationExit(object sender, EventArgs e)
         {
+            notifyIcon.Visible = false;
             if (!_instaCapuring)
             {
                 _hkManager.SaveToFile(Misc.HotKeysFileName);
