@@ -42,7 +42,9 @@ namespace ScreenSharp
 						if (Directory.Exists(Misc.ConfigDir)) {
 							Directory.Delete(Misc.ConfigDir, true);
 						}
-					} catch {}
+					} catch (Exception ex) {
+						ShowErrorMessage("The settings folder could not be deleted\n" + ex.Message);
+					}
 					return true;
 				}
 			}
@@ -67,7 +69,8 @@ namespace ScreenSharp
 				 * They are looped since there could be an infinite number of screenshot types 
 				 * entered such as '/f /f /f' to capture all of the screens in order
 				*/
-				for (int i = 0, count = _args.Count; i < count && HasArgs; i++) {
+				while (_index < _args.Count) {
+					int count = _args.Count;
 					//Capture all of the windows of this app
 					CaptureAllAppWindows();
 					//capture the screen as an image
@@ -78,6 +81,10 @@ namespace ScreenSharp
 					CaptureRegion();
 					//Capture a window by title
 					CaptureWindowByTitle();
+					//Step over an argument that no capture took, such as '-open', so the ones after it are read too
+					if (_args.Count == count) {
+						_index++;
+					}
 				}
 				//See if we should open the file in the default dialog
 				CheckForOpenFile();
@@ -107,7 +114,8 @@ namespace ScreenSharp
 		bool CheckDestinationAndFormat()
 		{
 			for (int i = 0; i < _args.Count; i++) {
-				if (Path.IsPathRooted(_args[i])) {
+				//A switch such as '/f' is rooted too, so it is not taken as the destination
+				if (Path.IsPathRooted(_args[i]) && !Regex.IsMatch(_args[i], @"^/(fw?\d*|w(:.*)?|all|open|nomsg|clearconfig)$")) {
 					//If the path doesn't have an extension, assume it's a directory
 					_pathIsDir = !Path.HasExtension(_args[i]);
 					if (_pathIsDir && !Directory.Exists(_args[i])) {
@@ -320,6 +328,7 @@ namespace ScreenSharp
 			} catch (Exception ex) {
 				ShowErrorMessage(ex.Message);
 			}
+			bitmap.Dispose();
 		}
 
 		string GetNextFileName()

@@ -280,6 +280,7 @@ namespace ScreenSharp
         /// </summary>
         private void PlaceCroppingRect(Point pos)
         {
+            SizeF oldSize = _cropper.Size;
             // Any real movement while dragging marks the selection as user-made. IsCropped is
             // never reset here, even if the frame is dragged back to the full image.
             if (!_lastPos.Equals(pos))
@@ -414,6 +415,8 @@ namespace ScreenSharp
             }
 
             CheckLocationBounds();
+            if (_cropper.Size != oldSize)
+                OnCropperSizeChanged();
             // Must be updated after every step so the next move event produces only the
             // incremental delta.
             _lastPos = pos;
@@ -549,9 +552,11 @@ namespace ScreenSharp
             if (this.Width > 0 && this.Height > 0)
             {
                 _bufContext.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
-                // The Graphics from CreateGraphics and the earlier _bufGFX are not disposed when
-                // this is replaced.
-                _bufGFX = _bufContext.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                // The earlier buffer is released; the Graphics it was made from is needed only
+                // while allocating, since OnPaint renders to the paint Graphics.
+                if (_bufGFX != null) _bufGFX.Dispose();
+                using (Graphics target = this.CreateGraphics())
+                    _bufGFX = _bufContext.Allocate(target, this.ClientRectangle);
 
                 _bufGFX.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
                 _bufGFX.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;

@@ -91,7 +91,8 @@ namespace ScreenSharp
                     g.InterpolationMode = InterpolationMode.High;
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     // Anti-aliasing gives the mask colour a smooth edge against the kept image.
-                    g.FillPath(new SolidBrush(Properties.Settings.Default.MaskColor), GP);
+                    using (var brush = new SolidBrush(Properties.Settings.Default.MaskColor))
+                        g.FillPath(brush, GP);
                 } else {
                     // Anti-aliasing stays off here so every edge pixel is exactly Magenta; blended
                     // edge pixels would survive MakeTransparent as a pink fringe.

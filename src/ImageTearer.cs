@@ -56,6 +56,7 @@ namespace ScreenSharp
             // path is reused, which keeps the same random shape between calls.
             if (regenPoints || _GP == null)
             {
+                if (_GP != null) _GP.Dispose();
                 _GP = this.GetPath();
             }
             this.ApplyMask(_GP);

@@ -54,6 +54,7 @@ namespace ScreenSharp
                     _instaCapuring = true;
                     this.Opacity = 0;
                     this.CaptureWindow();
+                    break;
                 }
                 else if (str2 == "-instant1")
                 {
@@ -511,6 +512,10 @@ namespace ScreenSharp
             // failed or was cancelled.
             if (Properties.Settings.Default.CopyToClipboard)
                 Clipboard.SetImage((Image)bitmap);
+            // The clipboard serves the bitmap when asked, and the preview's colour picker may
+            // still show it, so only a bitmap that neither holds is released.
+            else if (Properties.Settings.Default.SaveModeIndex != 0)
+                bitmap.Dispose();
         }
 
         /// <summary>

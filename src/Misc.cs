@@ -71,9 +71,10 @@ namespace ScreenSharp
             {
                 try
                 {
-					// fileName is passed as the argument to the configured program. Only
-					// Win32Exception is caught and shown; any other exception propagates.
-					Process.Start(SSX_Settings.Default.AutoOpenPath, fileName);
+					// fileName is passed, quoted so spaces in it keep it one argument, to the
+					// configured program. Only Win32Exception is caught and shown; any other
+					// exception propagates.
+					Process.Start(SSX_Settings.Default.AutoOpenPath, "\"" + fileName + "\"");
                 }
                 catch(Win32Exception e)
                 {
@@ -92,7 +93,7 @@ namespace ScreenSharp
 
             foreach (IntPtr handle in handles)
             {
-                Marshalling.WINDOWINFO info = new Marshalling.WINDOWINFO();
+                Marshalling.WINDOWINFO info = new Marshalling.WINDOWINFO(null);
                 NativeMethods.GetWindowInfo(handle, out info);
 
                 //filter out taskbars, trays and other unwanted windows
@@ -267,8 +268,8 @@ namespace ScreenSharp
             // leaves x and y at int.MaxValue.
             int x = int.MaxValue;
             int y = int.MaxValue;
-            int right = 0;
-            int bottom = 0;
+            int right = int.MinValue;
+            int bottom = int.MinValue;
 
             foreach (var info in infos)
             {
@@ -300,8 +301,8 @@ namespace ScreenSharp
             // Same rule as the List overload, applied to plain rectangles.
             int x = int.MaxValue;
             int y = int.MaxValue;
-            int right = 0;
-            int bottom = 0;
+            int right = int.MinValue;
+            int bottom = int.MinValue;
 
             foreach (Rectangle r in rects)
             {

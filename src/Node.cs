@@ -17,13 +17,14 @@ namespace ScreenSharp
 
         public override int GetHashCode()
         {
-            // Equals compares only this value, so any nodes with equal X ^ Y count as equal.
+            // Equal nodes have equal bounds, so they share this value.
             return Bounds.X ^ Bounds.Y;
         }
 
         public override bool Equals(object obj)
         {
-            return (obj.GetHashCode() == this.GetHashCode());
+            var node = obj as Node;
+            return node != null && node.Bounds == this.Bounds;
         }
 
         /// <summary> Creates a new instance of the Node class. </summary>

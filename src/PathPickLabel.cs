@@ -118,6 +118,7 @@ namespace ScreenSharp
 
             // Rebuilt on every resize from the BackColor at that moment. The fade covers the first
             // 60 pixels, where the start of a clipped path is drawn over.
+            if (_LGB != null) _LGB.Dispose();
             _LGB = new LinearGradientBrush(new Point(1, 1), new Point(60, 1), this.BackColor, Color.Transparent);
         }
 

@@ -103,8 +103,11 @@ namespace ScreenSharp
                 // Setting the context's limit to the control size keeps the allocation in its
                 // reusable buffer rather than a temporary one.
                 _bufContext.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
-                // Rebuilt on every resize so the buffer always covers the client area.
-                _bufGFX = _bufContext.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                // Rebuilt on every resize so the buffer always covers the client area; the old one
+                // is released, and the Graphics it is made from is needed only here.
+                if (_bufGFX != null) _bufGFX.Dispose();
+                using (Graphics target = this.CreateGraphics())
+                    _bufGFX = _bufContext.Allocate(target, this.ClientRectangle);
             }
         }
 
@@ -143,13 +146,13 @@ namespace ScreenSharp
 
                 if (_mouseOver)
                 {
-                    SolidBrush brush = new SolidBrush(this._textColorIllum);
-                    this._bufGFX.Graphics.DrawString(this.Text, this.Font, brush, new PointF(x, y));
+                    using (SolidBrush brush = new SolidBrush(this._textColorIllum))
+                        this._bufGFX.Graphics.DrawString(this.Text, this.Font, brush, new PointF(x, y));
                 }
                 else
                 {
-                    SolidBrush brush = new SolidBrush(this._textColor);
-                    this._bufGFX.Graphics.DrawString(this.Text, this.Font, brush, new PointF(x, y));
+                    using (SolidBrush brush = new SolidBrush(this._textColor))
+                        this._bufGFX.Graphics.DrawString(this.Text, this.Font, brush, new PointF(x, y));
                 }
             }
 

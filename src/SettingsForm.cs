@@ -17,10 +17,11 @@ public class SettingsForm : StyledForm {
 
 	private HotKeyManager _hkManager;
 	private bool _hotKeysModified = false; //whether hot keys been modified
+	private bool _hotKeysRegistered = false;
 
 	/// <summary>
-	/// Every hot key stays unregistered while this form is open. Only btnClose_LeftMouseClick
-	/// registers them again, and any failure to unregister is ignored.
+	/// Every hot key stays unregistered while this form is open. btnClose_LeftMouseClick, or
+	/// the close itself, registers them again, and any failure to unregister is ignored.
 	/// </summary>
 	public SettingsForm(HotKeyManager hkManager) {
 		this._hkManager = hkManager;
@@ -47,6 +48,9 @@ public class SettingsForm : StyledForm {
 		}
 		SaveSettings();
 		base.OnClosing(e);
+		// However the form is closed, the hot keys are registered again.
+		if(!e.Cancel)
+			btnClose_LeftMouseClick(this, e);
 	}
 
 	/// <summary>
@@ -166,8 +170,12 @@ public class SettingsForm : StyledForm {
 	/// Applies the selected hot keys if they are different from the old ones
 	/// </summary>
 	private void btnClose_LeftMouseClick(object sender, EventArgs e) {
-		// The picker sequences are pushed to the manager and then everything is registered. This
-		// runs whether or not the user changed anything.
+		// The picker sequences are pushed to the manager and then everything is registered, once,
+		// whether the Exit button or the close comes first, and whether or not the user changed
+		// anything.
+		if(_hotKeysRegistered)
+			return;
+		_hotKeysRegistered = true;
 		try {
 			_hkManager.AlterKeySequence("Region", hkPickRegion.Sequence);
 			_hkManager.AlterKeySequence("FullScreen", hkPickFullScreen.Sequence);
@@ -176,8 +184,8 @@ public class SettingsForm : StyledForm {
 			_hkManager.RegisterAll();
 		}
 		catch(System.ComponentModel.Win32Exception err) {
-			// Registration errors are shown only after the user has typed into a picker. Otherwise
-			// they are silent.
+			// Registration errors are shown only after the user has typed into a picker or picked
+			// the defaults. Otherwise they are silent.
 			if(_hotKeysModified) //if the user has changed hotkeys, warn about errors while trying to set the new hot keys
 				Misc.ShowError(err.Message);
 		}
@@ -190,6 +198,7 @@ public class SettingsForm : StyledForm {
 		// The manager is changed first and the pickers reload from it, so what is shown matches
 		// what will be re-registered on close.
 		Misc.SetDefaultHotKeys2(_hkManager);
+		_hotKeysModified = true;
 		LoadHotKeys();
 	}
 
@@ -198,6 +207,7 @@ public class SettingsForm : StyledForm {
 	/// </summary>
 	private void btnHKDefaults1_LeftMouseClick(object sender, EventArgs e) {
 		Misc.SetDefaultHotKeys1(_hkManager);
+		_hotKeysModified = true;
 		LoadHotKeys();
 	}
 

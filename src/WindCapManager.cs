@@ -65,8 +65,8 @@ namespace ScreenSharp
         // find the hovered window index in the array of all windows
         private int GetHoveredWindowIndex()
         {
-            // WindowInfo.Equals compares only handle and IsScreen, so a fresh WindowInfo for the
-            // same window still matches.
+            // WindowInfo.Equals compares handle, IsScreen and bounds, so a fresh WindowInfo for the
+            // same window still matches while it has not moved.
             for (int i = 0; i < _allWindows.Length; i++)
             {
                 if (_allWindows[i].Equals(_hoveredWindow))
@@ -137,23 +137,26 @@ namespace ScreenSharp
                 //the best of both, when you click the window you get the window
                 //when you scroll with left and right keys, you also get the window 
                 //which under cursor when mouse is not used
+                _navPoint = screenMovePoint;
                 Cursor.Position = screenMovePoint;
-                _keyNaving = false;
                 
+            }
+            else
+            {
+                // Nothing moved, so the mouse leads again.
+                _keyNaving = false;
             }
 
 
         }
 
         /// <summary>
-        /// The index is taken from the window hovered before this move, because _hoveredWindow is
-        /// only replaced below.
+        /// The index is taken from the window hovered after this move. The moves that bring the
+        /// cursor where the arrow keys put it arrive only after they are handled, so they keep
+        /// that index; once the mouse moves on, it leads again.
         /// </summary>
         private void MouseHook_MouseMove(object sender, MouseEventArgs e)
         {
-            //if not using the key we have a mouse so update _windowsIndex
-            if (!_keyNaving) _windowsIndex = GetHoveredWindowIndex();
-
             //find the new hovered window, and compare against old
             WindowInfo window = GetHoveredWindow();
             // The outline is rebuilt only when the hovered handle changes, not on every mouse
@@ -169,6 +172,9 @@ namespace ScreenSharp
 
             }
 
+            //if not using the key we have a mouse so update _windowsIndex
+            if (_keyNaving && e.Location != _navPoint) _keyNaving = false;
+            if (!_keyNaving) _windowsIndex = GetHoveredWindowIndex();
         }
         
         
@@ -629,12 +635,13 @@ namespace ScreenSharp
         #endregion
 
         /// <summary>
-        /// Equality is decided by hash alone. Bounds are never compared, so all rectangle-built
-        /// infos count as equal.
+        /// The same handle, kind and bounds; screens and rectangle-built infos share a zero handle,
+        /// so their bounds tell them apart.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return this.GetHashCode() == obj.GetHashCode();
+            var info = obj as WindowInfo;
+            return info != null && info.Handle == this.Handle && info.IsScreen == this.IsScreen && info.Bounds == this.Bounds;
         }
 
         public bool ContainsCursor

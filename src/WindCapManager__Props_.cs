@@ -32,6 +32,7 @@ namespace ScreenSharp
         //this stops the _windowsIndex from being updated based on position
         //of mouse cursor
         bool _keyNaving = false;
+        Point _navPoint;
 
 
         int _windowsIndex = 0;

@@ -44,7 +44,7 @@ namespace ScreenSharp.AppControls
 		{
 			base.OnMouseEnter(e);
 			Misc.PlaySoundAsync(Properties.Resources.Navigation);
-			_textBrush = new SolidBrush(_ILLUM_GREEN);
+			_textBrush.Color = _ILLUM_GREEN;
 			Invalidate();
 		}
 
@@ -65,7 +65,7 @@ namespace ScreenSharp.AppControls
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			base.OnMouseLeave(e);
-			_textBrush = new SolidBrush(_GREEN);
+			_textBrush.Color = _GREEN;
 			Invalidate();
 		}
 
@@ -73,7 +73,9 @@ namespace ScreenSharp.AppControls
 		{
 			if (Width > 0 && Height > 0) {
 				_bufContext.MaximumBuffer = new Size(Width + 1, Height + 1);
-				_bufGFX = _bufContext.Allocate(this.CreateGraphics(), this.ClientRectangle);
+				if (_bufGFX != null) _bufGFX.Dispose();
+				using (Graphics target = this.CreateGraphics())
+					_bufGFX = _bufContext.Allocate(target, this.ClientRectangle);
 			}
 		}
 		protected override void OnSizeChanged(EventArgs e)
@@ -116,7 +118,8 @@ namespace ScreenSharp.AppControls
 			int width = Width - (Height * 2);
 			int boxWidth = Width - width - 1;
 			int boxHeight = Height - 2;
-			_bufGFX.Graphics.FillRectangle(new SolidBrush(_selectedColor), width, 1, boxWidth, boxHeight);
+			using (var brush = new SolidBrush(_selectedColor))
+				_bufGFX.Graphics.FillRectangle(brush, width, 1, boxWidth, boxHeight);
 		}
 
 		SizeF GetTextSize()

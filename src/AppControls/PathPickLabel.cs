@@ -89,6 +89,7 @@ namespace ScreenSharp.AppControls
 
             // The gradient brush is created only on resize, so painting an overflowing path before
             // the first size change has no brush to fill with.
+            if (_LGB != null) _LGB.Dispose();
             _LGB = new LinearGradientBrush(new Point(1, 1), new Point(60,1), BackColor, Color.Transparent);
         }
 

@@ -445,9 +445,11 @@ namespace ScreenSharp.AppControls
             {
                 var bufco = BufferedGraphicsManager.Current;
                 bufco.MaximumBuffer = new Size(Width + 1, Height + 1);
-                // A new buffer is allocated on every resize. It is built from a new Graphics for
-                // the control.
-                _bufGraphics = bufco.Allocate(CreateGraphics(), ClientRectangle);
+                // A new buffer is allocated on every resize and the old one released. The Graphics
+                // it is built from is needed only here, since OnPaint renders to the paint Graphics.
+                if (_bufGraphics != null) _bufGraphics.Dispose();
+                using (var target = CreateGraphics())
+                    _bufGraphics = bufco.Allocate(target, ClientRectangle);
                 _bufGraphics.Graphics.SmoothingMode = SmoothingMode.HighSpeed;
                 _bufGraphics.Graphics.PixelOffsetMode = PixelOffsetMode.None;
             }
@@ -489,6 +491,7 @@ namespace ScreenSharp.AppControls
             // way.
             var width = (int)(_imageWidth + 0.5);
             var height = (int)(_imageHeight + 0.5);
+            if (_preSizedBitmap != null) _preSizedBitmap.Dispose();
             _preSizedBitmap = ResizeBitmap(_bitmap, width, height);
         }
 
@@ -754,7 +757,7 @@ namespace ScreenSharp.AppControls
         }
 
         [Category("Appearance")]
-        [DefaultValue(typeof(Color), "ActiveBorder")]
+        [DefaultValue(typeof(Color), "Black")]
         public Color BorderColor
         {
             get

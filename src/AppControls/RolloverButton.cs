@@ -75,9 +75,12 @@ namespace ScreenSharp.AppControls
                 // The buffer maximum is one pixel larger than the control, so the whole client
                 // area fits in the context's buffer.
                 _bufContext.MaximumBuffer = new Size(Width + 1, Height + 1);
-                // The buffer is bound to a Graphics created here, and is reallocated at every size
-                // change so it always matches ClientRectangle.
-                _bufGraphics = _bufContext.Allocate(CreateGraphics(), ClientRectangle);
+                // The buffer is reallocated at every size change so it always matches
+                // ClientRectangle; the old one is released, and the Graphics it is made from is
+                // needed only here, since OnPaint renders to the paint Graphics.
+                if (_bufGraphics != null) _bufGraphics.Dispose();
+                using (var target = CreateGraphics())
+                    _bufGraphics = _bufContext.Allocate(target, ClientRectangle);
             }
         }
 
@@ -111,13 +114,13 @@ namespace ScreenSharp.AppControls
                 float _y = (Height / 2f) - (textSize.Height / 2f);
                 if (_mouseOver == true)
                 {
-                    var br = new SolidBrush(_textColorIllum);
-                    _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
+                    using (var br = new SolidBrush(_textColorIllum))
+                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
                 }
                 else
                 {
-                    var br = new SolidBrush(_textColor);
-                    _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
+                    using (var br = new SolidBrush(_textColor))
+                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
                 }
             }
             if (DrawBorder)

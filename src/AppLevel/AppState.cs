@@ -356,11 +356,13 @@ namespace ScreenSharp.AppLevel {
 
             /// <summary>
             /// Counts radio buttons up to and including the checked one, so a checked third radio
-            /// child stores 3; a container without radio buttons writes nothing.
+            /// child stores 3, and none checked stores 0; a container without radio buttons writes
+            /// nothing.
             /// </summary>
             public static void SubmitContainer(Control container) {
 
                 int cnt = 0;
+                int checkedAt = 0;
 
                 foreach (Control ctrl in container.Controls) {
 
@@ -370,12 +372,15 @@ namespace ScreenSharp.AppLevel {
 
                         cnt++;
 
-                        if (rdBtn.Checked) break;
+                        if (rdBtn.Checked) {
+                            checkedAt = cnt;
+                            break;
+                        }
                     }
                 }
 
                 if (cnt > 0) {
-                    SetSimpleType(container.Name, cnt);
+                    SetSimpleType(container.Name, checkedAt);
                 }
 
             }

@@ -34,7 +34,8 @@ namespace ScreenSharp.DrawnCapture
 
         public override bool Equals(object obj)
         {
-            return obj.GetHashCode() == GetHashCode();
+            var node = obj as Node;
+            return node != null && node.Bounds == Bounds;
         }
 
 

@@ -29,8 +29,8 @@ namespace ScreenSharp.Forms
 		public bool Cancelled { get; set; }
 
 		/// <summary>
-		/// Captures the live screen under the polygon's bounding rectangle, the outside of the
-		/// polygon masked. Works after the form is disposed.
+		/// Cuts the frozen desktop under the polygon's bounding rectangle, the outside of the
+		/// polygon masked. Call it before the form is disposed.
 		/// </summary>
 		public Bitmap CaptureRegion()
 		{
@@ -43,8 +43,7 @@ namespace ScreenSharp.Forms
 			bounds.Width = System.Math.Max(bounds.Width, 1);
 			bounds.Height = System.Math.Max(bounds.Height, 1);
 
-			var display = DrawHelpers.DisplayBounds;
-			var bitmap = DrawHelpers.CaptureRegion(new Rectangle(bounds.X + display.X, bounds.Y + display.Y, bounds.Width, bounds.Height));
+			var bitmap = GetBitmapPortion(bounds);
 
 			using (var mask = new GraphicsPath())
 			{

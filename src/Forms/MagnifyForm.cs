@@ -196,12 +196,17 @@ namespace ScreenSharp.Forms
             // copies a 62x62 patch (integer division drops the remainder). Zoom is clamped to at
             // least 1 by the setter, which keeps the divisor nonzero when set through the
             // property.
+            // The old bitmap and buffer are released; the Graphics the buffer is made from is
+            // needed only here, since OnPaint renders to the paint Graphics.
+            if (_bitmap != null) _bitmap.Dispose();
             _bitmap = new Bitmap(Width / _zoomLevel, Height / _zoomLevel, PixelFormat.Format32bppRgb);
 
             // The buffer limit is one pixel larger than the control, so the context can allocate a
             // buffer covering the whole client area.
             _bufContext.MaximumBuffer = new Size(Width + 1, Height + 1);
-            _bufGraphics = _bufContext.Allocate(CreateGraphics(), ClientRectangle);
+            if (_bufGraphics != null) _bufGraphics.Dispose();
+            using (var target = CreateGraphics())
+                _bufGraphics = _bufContext.Allocate(target, ClientRectangle);
         }
 
         protected override void OnSizeChanged(EventArgs e)

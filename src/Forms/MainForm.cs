@@ -365,8 +365,9 @@ namespace ScreenSharp.Forms
                 {
                     Misc.PlaySoundAsync(Resources.Click);
                     Thread.Sleep(Settings.Default.PaintTime);
+                    Bitmap bitmap = frmRegion.CaptureRegion();
                     frmRegion.Dispose();
-                    SaveImageToFile(frmRegion.CaptureRegion(), "Region Capture");
+                    SaveImageToFile(bitmap, "Region Capture");
                 }
 
                 if (_instaCapuring)
@@ -484,6 +485,10 @@ namespace ScreenSharp.Forms
 
             if (Settings.Default.CopyToClipboard)
                 Clipboard.SetImage(bitmap);
+            // The clipboard serves the bitmap when asked, and the preview's colour picker may
+            // still show it, so only a bitmap that neither holds is released.
+            else if (Settings.Default.SaveModeIndex != 0)
+                bitmap.Dispose();
         }
 
         #endregion

@@ -110,7 +110,7 @@ namespace ScreenSharp.Forms
 			// The crop rectangle is only hidden if the cursor is still outside the picture box
 			// when the tick fires, 2 seconds after leaving, so a brief exit does not make it
 			// flicker.
-			if (!pictureBox.Bounds.Contains(pictureBox.PointToClient(Cursor.Position)))
+			if (!pictureBox.ClientRectangle.Contains(pictureBox.PointToClient(Cursor.Position)))
 			{
 				pictureBox.CropRectVisible = false;
 			}
@@ -214,14 +214,17 @@ namespace ScreenSharp.Forms
                 string defaultPath = System.IO.Path.Combine(Settings.Default.LastSaveDir, DesiredName + '.' + chosenFormat);
                 // GetNextName is given the last save folder and the desired name so a default file
                 // name can be offered without clashing.
+                saveDialog.InitialDirectory = Settings.Default.LastSaveDir;
                 saveDialog.FileName = SharpPathing.GetNextName(defaultPath, true);
 
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 { // if we want to save it
                     chosenFormat = ImageFileType.FilterIndexToImageFormat(saveDialog.FilterIndex);
+                    bool saved = false;
                     try
                     {
                         Bitmap.Save(saveDialog.FileName, chosenFormat);
+                        saved = true;
                         SharpPathing.AutoOpenScreenshot(saveDialog.FileName);
                     }
                     catch (Exception ex)
@@ -233,13 +236,16 @@ namespace ScreenSharp.Forms
                     // next dialog opens in the same place.
                     Settings.Default.SaveFilterIndex = saveDialog.FilterIndex;
                     Settings.Default.LastSaveDir = System.IO.Path.GetDirectoryName(saveDialog.FileName);
+                    // The preview stays open after a failed save, so the screenshot is not lost.
+                    if (!saved)
+                        return;
                 }
                 else
                 {
                     return;
                 }
             }
-		    Close(); // if we cancelled (return), we won't reach this point
+		    Close(); // if we cancelled or the save failed (return), we won't reach this point
 		}
 
 		private void tsmiColorPicker_Click(object sender, EventArgs e)

@@ -24,6 +24,7 @@ namespace ScreenSharp.Forms
         /// close are shown only when this is true.
         /// </summary>
         private bool _hotKeysModified;
+        private bool _hotKeysRegistered;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblTitle;
@@ -110,6 +111,9 @@ namespace ScreenSharp.Forms
             }
             SaveSettings();
             base.OnClosing(e);
+            // However the form is closed, the hot keys are registered again.
+            if (!e.Cancel)
+                btnClose_LeftMouseClick(this, e);
         }
 
         #endregion
@@ -251,6 +255,10 @@ namespace ScreenSharp.Forms
         // re-registers the hot-keys before the form closes
         private void btnClose_LeftMouseClick(object sender, EventArgs e)
         {
+            // Registered once, whether the Exit button or the close comes first.
+            if (_hotKeysRegistered)
+                return;
+            _hotKeysRegistered = true;
             // register the user-specified hotkeys
             try
             {
@@ -277,6 +285,7 @@ namespace ScreenSharp.Forms
             // The defaults are written to the manager, not the pickers, so the pickers are re-read
             // to show them.
             Misc.SetDefaultHotKeys2(_hkManager);
+            _hotKeysModified = true;
             // update the UI with the new keys
             LoadHotKeys();
         }
@@ -284,6 +293,7 @@ namespace ScreenSharp.Forms
         private void btnHKDefaults1_LeftMouseClick(object sender, EventArgs e)
         {
             Misc.SetDefaultHotKeys1(_hkManager);
+            _hotKeysModified = true;
             // update the UI with the new keys
             LoadHotKeys();
         }

@@ -67,7 +67,7 @@ namespace ScreenSharp
         None = 0,
         Left = 1,
         Middle = 2,
-        Right = 3,
-        All = 3
+        Right = 4,
+        All = 7
     }
 }

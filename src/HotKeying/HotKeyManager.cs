@@ -98,7 +98,7 @@ namespace ScreenSharp.HotKeying
 
         public void SaveToFile(string fileName)
         {
-            using (FileStream HKStream = new FileStream(fileName, FileMode.OpenOrCreate))
+            using (FileStream HKStream = new FileStream(fileName, FileMode.Create))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
 

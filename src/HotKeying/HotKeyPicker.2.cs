@@ -39,6 +39,7 @@ namespace HotKeying
             // Inset keeps the 2-pixel focus border inside ClientRectangle, so half of it is not
             // clipped at the edges.
             _borderPen.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+            _rollPen.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
             // Lets the control take focus, which it needs in order to receive KeyDown.
             SetStyle(ControlStyles.Selectable, true);
 
@@ -147,6 +148,17 @@ namespace HotKeying
             base.OnMouseClick(e);
             // Clicking gives focus, so the next key press is captured here.
             Focus();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _borderPen.Dispose();
+                _rollPen.Dispose();
+                _textBrush.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>

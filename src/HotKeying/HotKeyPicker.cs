@@ -43,12 +43,13 @@ namespace ScreenSharp.HotKeying
             // Inset alignment keeps the 2px focus border inside ClientRectangle, so the border is
             // not clipped.
             _borderPen.Alignment = PenAlignment.Inset;
+            _rollPen.Alignment = PenAlignment.Inset;
             // Without Selectable, Focus() in OnMouseClick cannot give the control keyboard input.
             SetStyle(ControlStyles.Selectable, true);
 
             // default back/fore colors
             BackColor = Color.FromArgb(70, 70, 70);
-            base.ForeColor = Color.FromArgb(237, 255, 179);
+            ForeColor = Color.FromArgb(237, 255, 179);
         }
 
         #endregion
@@ -156,6 +157,17 @@ namespace ScreenSharp.HotKeying
             float y = Height / 2f - sz.Height / 2f;
 
             GFX.DrawString(s, Font, _textBrush, x, y);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _borderPen.Dispose();
+                _rollPen.Dispose();
+                _textBrush.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         protected override void OnGotFocus(EventArgs e)

@@ -81,7 +81,7 @@ namespace ScreenSharp.ImgurAutoUploader {
                 // Only exceptions thrown while starting the request can reach this catch; failures
                 // during the upload arrive as e.Error in the completed handler.
                 try {
-                    webClient.UploadValuesAsync(new Uri("http://api.imgur.com/2/upload.xml"), "POST", queryParameters);
+                    webClient.UploadValuesAsync(new Uri("https://api.imgur.com/2/upload.xml"), "POST", queryParameters);
                 } catch (WebException err) {
                     MessageBox.Show(err.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

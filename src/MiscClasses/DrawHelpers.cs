@@ -91,7 +91,8 @@ namespace ScreenSharp.MiscClasses
 					// A colored mask is antialiased; the transparent branch below uses no
 					// smoothing, because blended edge pixels would not exactly match Magenta and
 					// would stay visible.
-					g.FillPath(new SolidBrush(Settings.Default.MaskColor), path);
+					using (var brush = new SolidBrush(Settings.Default.MaskColor))
+						g.FillPath(brush, path);
 				}
 				else
 				{

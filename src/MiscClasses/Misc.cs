@@ -141,9 +141,9 @@ namespace ScreenSharp.MiscClasses
 
             foreach(IntPtr handle in handles)
             {
-                Marshalling.WINDOWINFO info;
+                Marshalling.WINDOWINFO info = new Marshalling.WINDOWINFO(null);
 
-                NativeMethods.GetWindowInfo(handle, out info);
+                NativeMethods.GetWindowInfo(handle, ref info);
 
                 // window must not be maximized, minimized or borderless
                 if ((info.dwStyle & WS_MAXIMIZE) == WS_MAXIMIZE || 
@@ -291,8 +291,8 @@ namespace ScreenSharp.MiscClasses
         {
             int minX = int.MaxValue;
             int minY = int.MaxValue;
-            int maxX = 0;
-            int maxY = 0;
+            int maxX = int.MinValue;
+            int maxY = int.MinValue;
 
             foreach(Rectangle rect in infos.Select(info => info.Bounds))
             {
@@ -316,8 +316,8 @@ namespace ScreenSharp.MiscClasses
         {
             int minX = int.MaxValue;
             int minY = int.MaxValue;
-            int maxX = 0;
-            int maxY = 0;
+            int maxX = int.MinValue;
+            int maxY = int.MinValue;
 
             foreach (Rectangle rect in rects)
             {

@@ -31,7 +31,7 @@ namespace ScreenSharp.MiscClasses
 
         [DllImport("user32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
-        internal static extern bool GetWindowInfo(IntPtr hWnd, out Marshalling.WINDOWINFO pwi);
+        internal static extern bool GetWindowInfo(IntPtr hWnd, ref Marshalling.WINDOWINFO pwi);
 
         [DllImport("user32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]

@@ -64,10 +64,9 @@ namespace ScreenSharp.MiscClasses
 		private static string AppendNumber(string fileName, int num)
 		{
 			var extPos = Regex.Match(fileName, @"\.[^\.]+$");
-			// Without an extension the name comes back unchanged, so GetNextName returns the
-			// original name without numbering, even if it exists.
+			// Without an extension the number goes at the end, e.g. "shot" becomes "shot1".
 			if (!extPos.Success)
-				return fileName;
+				return fileName + num;
 			return fileName.Insert(extPos.Index, num.ToString());
 		}
 		public static void AutoOpenScreenshot(string fileName)
@@ -119,6 +118,7 @@ namespace ScreenSharp.MiscClasses
 				var dlgName = desiredName + ext;
 				var path = Path.Combine(Settings.Default.LastSaveDir, dlgName);
 				path = SharpPathing.GetNextName(path, false);
+				saveDialog.InitialDirectory = Settings.Default.LastSaveDir;
 				saveDialog.FileName = Path.GetFileName(path);
 				if (saveDialog.ShowDialog() == DialogResult.OK)
 				{

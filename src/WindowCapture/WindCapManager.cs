@@ -20,6 +20,7 @@ namespace ScreenSharp.WindowCapture {
 
         private bool _lockSelection;
         private bool _keyNaving;
+        private Point _navPoint;
         private int _windowsIndex;
         private WindowInfo _hoveredWindow;
         private WindowInfo[] _allWindows;
@@ -73,8 +74,8 @@ namespace ScreenSharp.WindowCapture {
         }
 
         void _frmOutline_KeyDown(object sender, KeyEventArgs e) {
-            // The flag stops the mouse-move handler from resetting the index while the cursor is
-            // moved by code below.
+            // The flag stops the mouse-move handler from resetting the index while the cursor stays
+            // where the code below moves it; a key that moves nothing clears it again.
             _keyNaving = true;
 
             bool managed = false;
@@ -110,16 +111,18 @@ namespace ScreenSharp.WindowCapture {
                 // Centres the cursor on the target, e.g. bounds (100,50,400,300) give (300,200);
                 // the resulting mouse move updates the outline.
                 Point pos = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+                _navPoint = pos;
                 Cursor.Position = pos;
+            } else {
                 _keyNaving = false;
             }
         }
 
         private void MouseHook_MouseMove(object sender, MouseEventArgs e) {
-            // Outside key navigation the index follows the mouse so the arrow keys continue from
-            // the hovered window.
-            if (!_keyNaving)
-                _windowsIndex = GetHoveredWindowIndex();
+            // The hook runs from construction, but there are no windows to follow until the
+            // picker is enabled.
+            if (_allWindows == null)
+                return;
 
             WindowInfo new_info = GetHoveredWindow();
             // The outline is redrawn only when the hovered window changes, not on every mouse
@@ -130,6 +133,15 @@ namespace ScreenSharp.WindowCapture {
                 _hoveredWindow = new_info;
                 UpdateOutlineFormRegion();
             }
+
+            // Outside key navigation the index follows the mouse, taken after the hovered window is
+            // updated, so the arrow keys continue from it. The moves that bring the cursor where
+            // the arrow keys put it arrive only after they are handled, and keep their index; once
+            // the mouse moves on, it leads again.
+            if (_keyNaving && e.Location != _navPoint)
+                _keyNaving = false;
+            if (!_keyNaving)
+                _windowsIndex = GetHoveredWindowIndex();
         }
 
         /// <summary>

@@ -172,8 +172,10 @@ namespace ScreenSharp.WindowCapture {
         }
 
         public override bool Equals(object obj) {
-            // Equality compares hash codes only, so any two objects with the same hash are equal.
-            return this.GetHashCode() == obj.GetHashCode();
+            // The same handle, kind and bounds; screens and working areas share a zero handle, so
+            // their bounds tell them apart.
+            var info = obj as WindowInfo;
+            return info != null && info.Handle == this.Handle && info.IsScreen == this.IsScreen && info.Bounds == this.Bounds;
         }
 
         public override string ToString() {

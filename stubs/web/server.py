@@ -2,15 +2,21 @@
 """Stand-in web server (not part of the program): answers, on this machine, the requests that
 ScreenSharp sends to remote hosts. Start it with `python3 stubs/web/server.py PORT [FOLDER]` and
 start the program with `http_proxy=http://127.0.0.1:PORT`, so the URLs in the code stay as they are.
+An https request (the upload) arrives as CONNECT host:443; the tunnel is answered over TLS with a
+self-signed certificate for that host, made with openssl and kept in FOLDER as HOST.pem (its key
+in HOST.key), which the client must trust: `cert-sync --user FOLDER/HOST.pem` for Mono. The one
+for api.imgur.com, the upload's host, is made at the start.
 
-- POST .../2/upload.xml (the Imgur v2 upload: form fields image (base64 PNG), key, name, caption):
-  stores the image in FOLDER and answers the v2 XML whose <links> hold original (a URL that serves
+- POST .../2/upload.xml (the Imgur v2 upload, over https: form fields image (base64 PNG), key,
+  name, caption): stores the image in FOLDER and answers the v2 XML whose <links> hold original (a URL that serves
   the stored image back), imgur_page and delete_page (a URL that deletes it); a request without a
   valid PNG gets HTTP 400.
 - GET .../version.txt (the update page): serves version.txt beside this file; the tester edits it.
 """
 import base64
 import os
+import ssl
+import subprocess
 import sys
 import tempfile
 import uuid
@@ -22,6 +28,17 @@ HERE = os.path.dirname(os.path.abspath(__file__))
 PNG_SIGNATURE = b"\x89PNG\r\n\x1a\n"
 
 
+def tls_context(folder, host):
+    cert, key = (os.path.join(folder, host + ext) for ext in (".pem", ".key"))
+    if not os.path.isfile(cert):
+        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
+                        "-subj", "/CN=" + host, "-addext", "subjectAltName=DNS:" + host,
+                        "-keyout", key, "-out", cert], check=True, capture_output=True)
+    context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    context.load_cert_chain(cert, key)
+    return context
+
+
 class Handler(BaseHTTPRequestHandler):
     folder = tempfile.gettempdir()
 
@@ -31,6 +48,14 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
         self.wfile.write(body)
+
+    def do_CONNECT(self):
+        context = tls_context(self.folder, os.path.basename(self.path.split(":")[0]))
+        self.send_response(200, "Connection established")
+        self.end_headers()
+        self.close_connection = True
+        # The requests inside the tunnel are answered by a handler of their own on the TLS socket.
+        Handler(context.wrap_socket(self.connection, server_side=True), self.client_address, self.server)
 
     def stored(self, name):
         path = os.path.join(self.folder, os.path.basename(name))
@@ -65,7 +90,8 @@ class Handler(BaseHTTPRequestHandler):
         image_id = uuid.uuid4().hex[:8]
         with open(os.path.join(self.folder, image_id + ".png"), "wb") as f:
             f.write(data)
-        host = "http://" + (url.hostname or "127.0.0.1")
+        scheme = "https://" if isinstance(self.connection, ssl.SSLSocket) else "http://"
+        host = scheme + (url.hostname or self.headers.get("Host", "127.0.0.1").split(":")[0])
         caption = escape(fields.get("caption", [""])[0])
         name = escape(fields.get("name", [""])[0])
         xml = ("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<upload><image><name>%s</name>"
@@ -84,5 +110,6 @@ if __name__ == "__main__":
     if len(sys.argv) > 2:
         Handler.folder = sys.argv[2]
         os.makedirs(Handler.folder, exist_ok=True)
+    tls_context(Handler.folder, "api.imgur.com")
     print("serving on 127.0.0.1:%d, images in %s" % (port, Handler.folder), flush=True)
     ThreadingHTTPServer(("127.0.0.1", port), Handler).serve_forever()

@@ -92,7 +92,12 @@ namespace ScreenSharp.Tests
         {
             var form = new CustomRegionForm();
             bool closed = false;
-            form.FormClosed += (s, e) => closed = true;
+            Bitmap bitmap = null;
+            form.FormClosed += (s, e) =>
+            {
+                closed = true;
+                if (!form.Cancelled) bitmap = form.CaptureRegion();
+            };
             form.Show();
             TestHelpers.Pump(600);
             TestHelpers.Xdotool("mousemove 100 100 click 1");
@@ -103,12 +108,14 @@ namespace ScreenSharp.Tests
             Assert.False(form.Cancelled);
             form.Dispose();
 
-            using (var bitmap = form.CaptureRegion())
+            using (bitmap)
             {
                 Assert.Equal(new Size(200, 150), bitmap.Size);
                 Assert.Equal(0, bitmap.GetPixel(5, 140).A);
                 Assert.Equal(255, bitmap.GetPixel(190, 20).A);
             }
+            Assert.NotEqual(new DrawnCapture.Node(new Point(10, 20), 8), new DrawnCapture.Node(new Point(20, 10), 8));
+            Assert.False(new DrawnCapture.Node(new Point(10, 20), 8).Equals(null));
         }
 
         [Fact]
@@ -158,6 +165,38 @@ namespace ScreenSharp.Tests
         }
 
         [Fact]
+        public void ArrowKeysStepOnThroughTheWindowsAndOtherKeysLeaveTheMouseLeading()
+        {
+            using (var a = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 200, 150) })
+            using (var b = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(400, 100, 200, 150) })
+            using (var c = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(700, 100, 200, 150) })
+            {
+                a.Show();
+                b.Show();
+                c.Show();
+                TestHelpers.Pump(300);
+                using (var manager = new WindCapManager())
+                {
+                    TestHelpers.Xdotool("mousemove 150 150 sleep 0.2 mousemove 160 160");
+                    manager.Enabled = true;
+                    TestHelpers.Pump(300);
+                    TestHelpers.Xdotool("mousemove 200 175");
+                    var outline = TestHelpers.Field<OutlineForm>(manager, "_frmOutline");
+
+                    TestHelpers.Call(manager, "_frmOutline_KeyDown", outline, new KeyEventArgs(Keys.Right));
+                    TestHelpers.Pump(300);
+                    var first = TestHelpers.Field<WindowInfo>(manager, "_hoveredWindow").Bounds;
+                    TestHelpers.Call(manager, "_frmOutline_KeyDown", outline, new KeyEventArgs(Keys.Right));
+                    TestHelpers.Pump(300);
+                    Assert.NotEqual(first, TestHelpers.Field<WindowInfo>(manager, "_hoveredWindow").Bounds);
+
+                    TestHelpers.Call(manager, "_frmOutline_KeyDown", outline, new KeyEventArgs(Keys.Up));
+                    Assert.False(TestHelpers.Field<bool>(manager, "_keyNaving"));
+                }
+            }
+        }
+
+        [Fact]
         public void RightClickCancelsThePicker()
         {
             var manager = new WindCapManager();
@@ -176,6 +215,8 @@ namespace ScreenSharp.Tests
             using (var bitmap = manager.Capture())
                 Assert.Equal(Screen.PrimaryScreen.Bounds.Size, bitmap.Size);
             manager.Dispose();
+            Assert.NotEqual(new WindowInfo(new Rectangle(0, 0, 640, 400)), new WindowInfo(new Rectangle(640, 0, 640, 400)));
+            Assert.False(new WindowInfo(new Rectangle(0, 0, 640, 400)).Equals(null));
         }
 
         [Theory]

@@ -34,6 +34,10 @@ namespace ScreenSharp.Tests
             Assert.Equal(new[] { "Screenshot1.gif", "Screenshot2.gif", "Screenshot3.gif" },
                 new DirectoryInfo(dir).GetFiles().Select(f => f.Name).OrderBy(n => n));
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, ImageSize(Path.Combine(dir, "Screenshot1.gif")));
+
+            string file = Path.Combine(dir, "slash.png");
+            new CmdUtil(new[] { "/f", file, "-nomsg" }).ProcessCommands();
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, ImageSize(file));
         }
 
         [Fact]
@@ -61,9 +65,10 @@ namespace ScreenSharp.Tests
             try
             {
                 string file = Path.Combine(dir, "shot.png");
-                new CmdUtil(new[] { file, "-f", "-open", "-nomsg" }).ProcessCommands();
+                new CmdUtil(new[] { file, "-open", "-f", "-nomsg" }).ProcessCommands();
                 Assert.True(TestHelpers.Pump(3000, () => File.Exists(opened) && new FileInfo(opened).Length > 0));
                 Assert.Equal(file, File.ReadAllText(opened).Trim());
+                Assert.True(File.Exists(file));
             }
             finally
             {

@@ -108,6 +108,25 @@ namespace ScreenSharp.Tests
                 using (var image = new Bitmap(Path.Combine(_folder, "All App Windows Capture1.png")))
                     Assert.Equal(Color.Lime.ToArgb(), image.GetPixel(size.Width / 2, size.Height / 2).ToArgb());
             }
+            Assert.Equal(new Rectangle(-300, -200, 200, 150), Misc.UniteRects(new[] { new Rectangle(-300, -200, 100, 50), new Rectangle(-150, -100, 50, 50) }));
+        }
+
+        [Fact]
+        public void DrawnRegionButtonSavesThePolygonCutFromTheFrozenDesktop()
+        {
+            Settings.Default.OutlineColor = Color.Red;
+            TestHelpers.Call(Start(), "btnCustomRegion_Click", null, EventArgs.Empty);
+            TestHelpers.Pump(600);
+            TestHelpers.Xdotool("mousemove 100 100 click 1");
+            TestHelpers.Xdotool("mousemove 300 100 click 1");
+            TestHelpers.Xdotool("mousemove 300 250");
+            TestHelpers.Xdotool("click --repeat 2 --delay 80 1");
+            TestHelpers.Pump(1000, () => File.Exists(Path.Combine(_folder, "Region Capture1.png")));
+
+            Assert.Equal(new Size(200, 150), Saved("Region Capture1.png"));
+            using (var image = new Bitmap(Path.Combine(_folder, "Region Capture1.png")))
+                Assert.NotEqual(Color.Red.ToArgb(), image.GetPixel(100, 0).ToArgb());
+            Assert.False((bool)TestHelpers.Call(_main, "get_Capturing"));
         }
 
         [Fact]

@@ -78,6 +78,8 @@ namespace ScreenSharp.Tests
                 var form = OpenSettings(manager);
                 var region = Find<HotKeyPicker>(form, "hkPickRegion");
                 var appWindows = Find<HotKeyPicker>(form, "hkPickAppWindows");
+                using (var picker = new HotKeyPicker())
+                    Assert.Equal(picker.ForeColor.ToArgb(), TestHelpers.Field<SolidBrush>(picker, "_textBrush").Color.ToArgb());
 
                 TestHelpers.Call(appWindows, "OnKeyDown", new KeyEventArgs(Keys.R | Keys.Control));
                 Assert.True(TestHelpers.Pump(2000, () => boxes.Messages.Contains("Key sequence already exists")));
@@ -98,6 +100,16 @@ namespace ScreenSharp.Tests
                 try
                 {
                     Assert.Equal(new KeySequence(Keys.Q, Modifiers.Ctrl | Modifiers.Shift), manager.GetSequenceFromName("Region"));
+                    Assert.Throws<System.ComponentModel.Win32Exception>(() => new HotKeyManager(owner.Handle) { HotKeys = new[] { new HotKey("Region", manager.GetSequenceFromName("Region")) } }.RegisterAll());
+                }
+                finally
+                {
+                    manager.UnregisterAll();
+                }
+
+                OpenSettings(manager).Close();
+                try
+                {
                     Assert.Throws<System.ComponentModel.Win32Exception>(() => new HotKeyManager(owner.Handle) { HotKeys = new[] { new HotKey("Region", manager.GetSequenceFromName("Region")) } }.RegisterAll());
                 }
                 finally
@@ -156,6 +168,15 @@ namespace ScreenSharp.Tests
                 Assert.Equal(cropped, image.Size);
             }
             Assert.True(form.IsDisposed || !form.Visible);
+
+            using (var boxes = new TestHelpers.MessageBoxWatcher())
+            using (form = Preview(new Bitmap(400, 300)))
+            {
+                using (TestHelpers.AnswerSaveDialog(Path.Combine(file, "inside-a-file.png"), 2))
+                    TestHelpers.Call(form, "btnAccept_LeftMouseClick", null, EventArgs.Empty);
+                Assert.NotEmpty(boxes.Messages);
+                Assert.True(form.Visible);
+            }
         }
 
         [Fact]
@@ -202,6 +223,8 @@ namespace ScreenSharp.Tests
             File.WriteAllText(Path.Combine(dir, "shot1.png"), "");
             File.WriteAllText(Path.Combine(dir, "shot2.png"), "");
             Assert.Equal("shot3", SharpPathing.GetNextName(name, true));
+            File.WriteAllText(Path.Combine(dir, "shot1"), "");
+            Assert.Equal(Path.Combine(dir, "shot2"), SharpPathing.GetNextName(Path.Combine(dir, "shot"), false));
         }
     }
 }

@@ -38,7 +38,12 @@ namespace ScreenSharp.Tests
             {
                 ((NumericUpDown)form.Controls.Find("nudRadius", true)[0]).Value = 20;
                 ((CheckBox)form.Controls.Find("chkUseTrans", true)[0]).Checked = true;
-                TestHelpers.Field<CornerPicker>(form, "cornerPicker").SelectedCorners = Corners.All & ~Corners.TopLeft;
+                var picker = TestHelpers.Field<CornerPicker>(form, "cornerPicker");
+                picker.SelectedCorners = Corners.All & ~Corners.TopLeft;
+                bool resized = false;
+                picker.SizeChanged += (s, e) => resized = true;
+                picker.Width += 10;
+                Assert.True(resized);
                 var output = Accepted(form).OutputBitmap;
 
                 Assert.Equal(new Size(100, 80), output.Size);
@@ -119,6 +124,9 @@ namespace ScreenSharp.Tests
         {
             Assert.Equal(new[] { 0, 255 }, TornRowAlpha(ImageTearer.Edges.Vertical).OrderBy(a => a));
             Assert.Equal(new[] { 0 }, TornRowAlpha(ImageTearer.Edges.Horizontal));
+            var small = new ImageTearer(Solid(40, 40, Color.Red)) { UseTransparency = true };
+            small.ApplyTear(true);
+            Assert.Equal(Color.Red.ToArgb(), small.NewBitmap.GetPixel(0, 0).ToArgb());
         }
 
         [Fact]
@@ -152,7 +160,21 @@ namespace ScreenSharp.Tests
                 panel.PushColor(Color.Blue);
 
                 Assert.Equal(new[] { Color.White, Color.Black, Color.Yellow, Color.Blue, Color.Green }, panel.Colors);
+                panel.MaxColors = 3;
+                Assert.Equal(new[] { Color.White, Color.Black, Color.Yellow }, panel.Colors);
+
+                using (var screen = new Bitmap(100, 20))
+                using (var g = Graphics.FromImage(screen))
+                {
+                    var paint = new PaintEventArgs(g, panel.ClientRectangle);
+                    TestHelpers.Call(panel, "OnPaint", paint);
+                    panel.ClearColors();
+                    TestHelpers.Call(panel, "OnPaint", paint);
+                    TestHelpers.Call(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                    Assert.Equal(panel.BackColor.ToArgb(), panel.ClickedColor.ToArgb());
+                }
             }
+            Assert.Equal(6, new RecentList<int>(Enumerable.Range(1, 6)).Count);
         }
     }
 }

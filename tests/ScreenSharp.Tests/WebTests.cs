@@ -31,10 +31,16 @@ namespace ScreenSharp.Tests
             int port;
             _server = TestHelpers.StartWebStandIn(_images, out port);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            // The stand-in answers https with a certificate of its own, made in its folder; only
+            // that one is trusted besides those the machine trusts.
+            ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, errors) =>
+                errors == System.Net.Security.SslPolicyErrors.None ||
+                certificate.GetCertHashString() == new System.Security.Cryptography.X509Certificates.X509Certificate(Path.Combine(_images, "api.imgur.com.pem")).GetCertHashString();
         }
 
         public void Dispose()
         {
+            ServicePointManager.ServerCertificateValidationCallback = null;
             if (!_server.HasExited) _server.Kill();
             _boxes.Dispose();
         }
@@ -61,7 +67,8 @@ namespace ScreenSharp.Tests
         {
             var links = Upload();
             Assert.False(links.NoData);
-            string stored = Directory.GetFiles(_images).Single();
+            Assert.StartsWith("https://", links.ImageLink);
+            string stored = Directory.GetFiles(_images, "*.png").Single();
             using (var image = new Bitmap(stored))
             {
                 Assert.Equal(new Size(30, 20), image.Size);
@@ -106,7 +113,7 @@ namespace ScreenSharp.Tests
             Assert.True(TestHelpers.Pump(10000, () => preview.IsDisposed));
 
             string link = Clipboard.GetText();
-            Assert.EndsWith(Path.GetFileName(Directory.GetFiles(_images).Single()), link);
+            Assert.EndsWith(Path.GetFileName(Directory.GetFiles(_images, "*.png").Single()), link);
         }
 
         [Fact]
@@ -135,7 +142,7 @@ namespace ScreenSharp.Tests
                 Assert.True(TestHelpers.Pump(10000, () => output.Visible));
                 Assert.EndsWith(".png", output.DirectLink);
                 Assert.Contains("/delete/", output.DeletePage);
-                Assert.StartsWith("http://", output.ImgUrPage);
+                Assert.StartsWith("https://", output.ImgUrPage);
             }
         }
 

@@ -100,7 +100,10 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
                 // The extra pixel keeps the ClientRectangle-sized buffer within MaximumBuffer, so
                 // Allocate uses the shared context's buffer.
                 _bufContext.MaximumBuffer = new Size(Width + 1, Height + 1);
-                _bufGraphics = _bufContext.Allocate(CreateGraphics(), ClientRectangle);
+                // The old buffer is released; the Graphics it is made from is needed only here.
+                if (_bufGraphics != null) _bufGraphics.Dispose();
+                using (var target = CreateGraphics())
+                    _bufGraphics = _bufContext.Allocate(target, ClientRectangle);
 
                 _bufGraphics.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             }
@@ -151,10 +154,10 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             // gives 0.5, which becomes pixel 100.
             double xLocPercent = ((cursorPos.X) - _imageX) / _imageWidth;
             double yLocPercent = (cursorPos.Y - _imageY) / _imageHeight;
-            // Adding 0.5 before the int cast rounds to the nearest pixel, so a cursor just outside
-            // the drawn image can still round onto an edge pixel.
-            int x = (int)(xLocPercent * _bitmap.Width + 0.5);
-            int y = (int)(yLocPercent * _bitmap.Height + 0.5);
+            // Rounding down gives the pixel drawn under the cursor, across the whole of an enlarged
+            // pixel.
+            int x = (int)Math.Floor(xLocPercent * _bitmap.Width);
+            int y = (int)Math.Floor(yLocPercent * _bitmap.Height);
 
             // Points in the letterbox margins fall outside the bitmap, so they report BackColor,
             // the same colour the margins are painted with.

@@ -52,6 +52,8 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // The canvas is cleared first, so colours that have gone leave no stripes behind.
+            _GFX.Clear(BackColor);
             // With no colours Count is zero and w becomes infinity, but the loop never runs, so
             // only the border is drawn.
             float w = (float)Width / (float)_colors.Count;
@@ -63,7 +65,8 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
                 float x = (float)Width * pct;
                 RectangleF rect = new RectangleF(x, 0, w, Height);
 
-                _GFX.FillRectangle(new SolidBrush(_colors[i]), rect);
+                using (var brush = new SolidBrush(_colors[i]))
+                    _GFX.FillRectangle(brush, rect);
             }
 
 
@@ -106,6 +109,11 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             // real size arrives.
             if (Width > 0 && Height > 0)
             {
+                if (_canvas != null)
+                {
+                    _GFX.Dispose();
+                    _canvas.Dispose();
+                }
                 _canvas = new Bitmap(Width, Height);
                 _GFX = Graphics.FromImage(_canvas);
             }
@@ -119,7 +127,13 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
         public int MaxColors
         {
             get { return _colors.Capacity; }
-            set { _colors.Capacity = value; }
+            set
+            {
+                // The oldest colours, at the end, go when there are more than the new maximum.
+                if (_colors.Count > value)
+                    _colors.RemoveRange(value, _colors.Count - value);
+                _colors.Capacity = value;
+            }
         }
 
         [Browsable(false)]
@@ -128,8 +142,9 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             get { return _colors.ToArray(); }
             set
             {
-                // Each incoming colour goes to the front, so the array ends up shown in reverse
-                // order.
+                // The colours held are replaced. Each incoming colour goes to the front, so the
+                // array ends up shown in reverse order.
+                _colors.Clear();
                 foreach (Color c in value)
                     _colors.AddToStart(c);
                 Invalidate();
@@ -157,7 +172,9 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
 
         public RecentList(IEnumerable<Type> items)
         {
-            this.AddRange(items);
+            // The list's own AddRange keeps every item; the capped one would drop all but the last
+            // few while the capacity grows.
+            base.AddRange(items);
             this.TrimExcess();
         }
 

@@ -100,6 +100,7 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
         {
             if (this.OutputBitmap == null) return;
 
+            if (_graphics != null) _graphics.Dispose();
             _graphics = Graphics.FromImage(OutputBitmap);
             _graphics.DrawImageUnscaled(_origBitmap, Point.Empty);
 
@@ -205,7 +206,8 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
                     SmoothingMode.AntiAlias;
                 _graphics.PixelOffsetMode =
                     PixelOffsetMode.HighQuality;
-                _graphics.FillPath(new SolidBrush(clrPickerFill.SelectedColor), GP);
+                using (var brush = new SolidBrush(clrPickerFill.SelectedColor))
+                    _graphics.FillPath(brush, GP);
             }
             else
             {

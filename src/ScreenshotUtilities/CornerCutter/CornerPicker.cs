@@ -9,7 +9,7 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
     /// <summary>
     /// The designer hooks SelectedCornersChanged, the only event this class declares.
     /// </summary>
-    [DefaultEvent("CheckedCornersChanged")]
+    [DefaultEvent("SelectedCornersChanged")]
     class CornerPicker : Panel
     {
         #region Private Data
@@ -113,10 +113,11 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
         #region DesignTime Overrides
 
         /// <summary>
-        /// base.OnSizeChanged is not called, so the toggles are repositioned here on every resize.
+        /// The toggles are repositioned on every resize, after the base raises SizeChanged.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             PositionToggles();
         }
 

@@ -45,6 +45,8 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             // The path is cached. Changes to width, depth, inset, combine range or sides show only
             // after a call with regenPoints true, while fill colour and transparency apply on any
             // call.
+            if (regenPoints && _GP != null)
+                this._GP.Dispose();
             if (regenPoints || _GP == null)
                 this._GP = GetPath();
 
@@ -90,7 +92,13 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             // inside of the tear outline stays untouched.
             GP.AddRectangle(new Rectangle(Point.Empty, this._newBitmap.Size));
 
-            GP.AddPolygon(this.GetPoints());
+            // An image too small for a tear gives fewer than three points, too few for a polygon;
+            // the path is then left empty, and the image as it is.
+            var points = this.GetPoints();
+            if (points.Length < 3)
+                GP.Reset();
+            else
+                GP.AddPolygon(points);
 
             return GP;
         }
