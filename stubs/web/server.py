@@ -111,5 +111,7 @@ if __name__ == "__main__":
         Handler.folder = sys.argv[2]
         os.makedirs(Handler.folder, exist_ok=True)
     tls_context(Handler.folder, "api.imgur.com")
+    # Bound before it says so, since the tests start their requests on that line.
+    server = ThreadingHTTPServer(("127.0.0.1", port), Handler)
     print("serving on 127.0.0.1:%d, images in %s" % (port, Handler.folder), flush=True)
-    ThreadingHTTPServer(("127.0.0.1", port), Handler).serve_forever()
+    server.serve_forever()
