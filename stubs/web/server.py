@@ -8,9 +8,9 @@ in HOST.key), which the client must trust: `cert-sync --user FOLDER/HOST.pem` fo
 for api.imgur.com, the upload's host, is made at the start.
 
 - POST .../2/upload.xml (the Imgur v2 upload, over https: form fields image (base64 PNG), key,
-  name, caption): stores the image in FOLDER and answers the v2 XML whose <links> hold original (a URL that serves
-  the stored image back), imgur_page and delete_page (a URL that deletes it); a request without a
-  valid PNG gets HTTP 400.
+  name, caption): stores the image in FOLDER and answers the v2 XML whose <links> hold original
+  (a URL that serves the stored image back), imgur_page and delete_page (a URL that deletes it);
+  a request without a valid PNG gets HTTP 400.
 - GET .../version.txt (the update page): serves version.txt beside this file; the tester edits it.
 """
 import base64

@@ -87,6 +87,18 @@ namespace ScreenSharp.Tests
             }
         }
 
+        /// <summary>
+        /// Draws the triangle (100,100), (300,100), (300,250) and finishes it with a double click,
+        /// so its capture is 200x150.
+        /// </summary>
+        internal static void DrawTriangle()
+        {
+            TestHelpers.Xdotool("mousemove 100 100 click 1");
+            TestHelpers.Xdotool("mousemove 300 100 click 1");
+            TestHelpers.Xdotool("mousemove 300 250");
+            TestHelpers.Xdotool("click --repeat 2 --delay 80 1");
+        }
+
         [Fact]
         public void DrawnPolygonIsCapturedInItsBoundsWithTheOutsideMasked()
         {
@@ -100,10 +112,7 @@ namespace ScreenSharp.Tests
             };
             form.Show();
             TestHelpers.Pump(600);
-            TestHelpers.Xdotool("mousemove 100 100 click 1");
-            TestHelpers.Xdotool("mousemove 300 100 click 1");
-            TestHelpers.Xdotool("mousemove 300 250");
-            TestHelpers.Xdotool("click --repeat 2 --delay 80 1");
+            DrawTriangle();
             Assert.True(TestHelpers.Pump(2000, () => closed));
             Assert.False(form.Cancelled);
             form.Dispose();

@@ -117,10 +117,7 @@ namespace ScreenSharp.Tests
             Settings.Default.OutlineColor = Color.Red;
             TestHelpers.Call(Start(), "btnCustomRegion_Click", null, EventArgs.Empty);
             TestHelpers.Pump(600);
-            TestHelpers.Xdotool("mousemove 100 100 click 1");
-            TestHelpers.Xdotool("mousemove 300 100 click 1");
-            TestHelpers.Xdotool("mousemove 300 250");
-            TestHelpers.Xdotool("click --repeat 2 --delay 80 1");
+            CaptureTests.DrawTriangle();
             TestHelpers.Pump(1000, () => File.Exists(Path.Combine(_folder, "Region Capture1.png")));
 
             Assert.Equal(new Size(200, 150), Saved("Region Capture1.png"));

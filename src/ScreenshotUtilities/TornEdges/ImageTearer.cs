@@ -45,10 +45,12 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             // The path is cached. Changes to width, depth, inset, combine range or sides show only
             // after a call with regenPoints true, while fill colour and transparency apply on any
             // call.
-            if (regenPoints && _GP != null)
-                this._GP.Dispose();
             if (regenPoints || _GP == null)
+            {
+                if (_GP != null)
+                    this._GP.Dispose();
                 this._GP = GetPath();
+            }
 
             this.ApplyMask(_GP);
         }
