@@ -62,21 +62,37 @@ namespace ScreenSharp.Tests
         /// </summary>
         public static bool ClipboardHasImage()
         {
-            for (int i = 0; i < 10; i++)
-            {
-                if (ClipboardTargets().Contains("PIXMAP")) return true;
-                Pump(200);
-            }
-            return false;
+            return AskClipboard("TARGETS", output => output.Contains("PIXMAP")) != null;
         }
 
-        static string ClipboardTargets()
+        /// <summary>
+        /// The clipboard's text, asked the same way (Clipboard.GetText waits for ever under Mono
+        /// when no answer comes).
+        /// </summary>
+        public static string ClipboardText()
         {
-            var info = new ProcessStartInfo("xclip", "-selection clipboard -t TARGETS -o") { UseShellExecute = false, RedirectStandardOutput = true };
+            return AskClipboard("UTF8_STRING", output => output.Length > 0);
+        }
+
+        static string AskClipboard(string target, Func<string, bool> answered)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                string output = ClipboardOutput(target);
+                if (answered(output)) return output;
+                Pump(200);
+            }
+            return null;
+        }
+
+        static string ClipboardOutput(string target)
+        {
+            var info = new ProcessStartInfo("xclip", "-selection clipboard -t " + target + " -o") { UseShellExecute = false, RedirectStandardOutput = true };
             using (var process = Process.Start(info))
             {
                 var output = process.StandardOutput.ReadToEndAsync();
-                Pump(5000, () => process.HasExited && output.IsCompleted);
+                // xclip waits for this process's answer, so it is stopped if none has come.
+                if (!Pump(5000, () => process.HasExited && output.IsCompleted) && !process.HasExited) process.Kill();
                 return output.Result;
             }
         }

@@ -112,7 +112,7 @@ namespace ScreenSharp.Tests
             TestHelpers.Call(preview, "btnExpressUpload_Click", null, EventArgs.Empty);
             Assert.True(TestHelpers.Pump(10000, () => preview.IsDisposed));
 
-            string link = Clipboard.GetText();
+            string link = TestHelpers.ClipboardText();
             Assert.EndsWith(Path.GetFileName(Directory.GetFiles(_images, "*.png").Single()), link);
         }
 
