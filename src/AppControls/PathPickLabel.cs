@@ -58,24 +58,24 @@ namespace ScreenSharp.AppControls
         void DrawString(Graphics GFX)
         {
             var textSize = GFX.MeasureString(Text, Font);
-            var _x = (Width - textSize.Width) - Padding.Right;
+            var x = (Width - textSize.Width) - Padding.Right;
             // Text is centred only when it fits with 5 pixels to spare, e.g. 95 wide in a 100-wide
             // control; otherwise it is right-aligned against Padding.Right.
-            var _center = ((textSize.Width + 5) < Width);
-            if (_center)
+            var center = ((textSize.Width + 5) < Width);
+            if (center)
             {
-                _x = (Width / 2f) - (textSize.Width / 2f);
+                x = (Width / 2f) - (textSize.Width / 2f);
             }
-            var _y = (Height / 2f) - (textSize.Height / 2f);
+            var y = (Height / 2f) - (textSize.Height / 2f);
             if (Enabled)
             {
-                GFX.DrawString(Text, Font, _textBrush, _x, _y);
+                GFX.DrawString(Text, Font, _textBrush, x, y);
             }
             else
             {
-                GFX.DrawString(Text, Font, Brushes.Gray, _x, _y);
+                GFX.DrawString(Text, Font, Brushes.Gray, x, y);
             }
-            if (!_center)
+            if (!center)
             {
                 // When the text overflows, its start runs off the left edge, and this 60-pixel
                 // gradient fades it into the background.

@@ -100,9 +100,9 @@ namespace ScreenSharp.AppControls
         private static Bitmap ResizeBitmap(Image bitmap, int newWidth, int newHeight)
         {
             var result = new Bitmap(newWidth, newHeight);
-            using (var sdb = System.Drawing.Graphics.FromImage(result))
+            using (var g = Graphics.FromImage(result))
             {
-                sdb.DrawImage(bitmap, 0, 0, newWidth, newHeight);
+                g.DrawImage(bitmap, 0, 0, newWidth, newHeight);
                 return result;
             }
         }

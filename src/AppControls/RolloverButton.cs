@@ -110,17 +110,17 @@ namespace ScreenSharp.AppControls
                 // Text is measured on the paint Graphics but drawn on the buffer, so both must use
                 // the same font and resolution for centring to hold.
                 var textSize = e.Graphics.MeasureString(Text, Font);
-                float _x = (Width / 2f) - (textSize.Width / 2f);
-                float _y = (Height / 2f) - (textSize.Height / 2f);
+                float x = (Width / 2f) - (textSize.Width / 2f);
+                float y = (Height / 2f) - (textSize.Height / 2f);
                 if (_mouseOver == true)
                 {
                     using (var br = new SolidBrush(_textColorIllum))
-                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
+                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(x, y));
                 }
                 else
                 {
                     using (var br = new SolidBrush(_textColor))
-                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(_x, _y));
+                        _bufGraphics.Graphics.DrawString(Text, Font, br, new PointF(x, y));
                 }
             }
             if (DrawBorder)

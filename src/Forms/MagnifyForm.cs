@@ -57,7 +57,7 @@ namespace ScreenSharp.Forms
             _lblSize = new System.Windows.Forms.Label();
             _magnfyCanvas = new MagnfyCanvas();
             var position = new System.Windows.Forms.Label();
-            var Size = new System.Windows.Forms.Label();
+            var size = new System.Windows.Forms.Label();
             SuspendLayout();
 
             // position
@@ -71,14 +71,14 @@ namespace ScreenSharp.Forms
             position.Text = "Pos";
 
             // size
-            Size.AutoSize = true;
-            Size.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            Size.ForeColor = System.Drawing.Color.Black;
-            Size.Location = new System.Drawing.Point(7, 231);
-            Size.Name = "label2";
-            Size.Size = new System.Drawing.Size(42, 19);
-            Size.TabIndex = 2;
-            Size.Text = "Size";
+            size.AutoSize = true;
+            size.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            size.ForeColor = System.Drawing.Color.Black;
+            size.Location = new System.Drawing.Point(7, 231);
+            size.Name = "label2";
+            size.Size = new System.Drawing.Size(42, 19);
+            size.TabIndex = 2;
+            size.Text = "Size";
 
             // pos label
             _lblPos.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
@@ -119,7 +119,7 @@ namespace ScreenSharp.Forms
             ClientSize = new System.Drawing.Size(200, 260);
             Controls.Add(_lblSize);
             Controls.Add(_lblPos);
-            Controls.Add(Size);
+            Controls.Add(size);
             Controls.Add(position);
             Controls.Add(_magnfyCanvas);
             Cursor = System.Windows.Forms.Cursors.Cross;

@@ -20,7 +20,7 @@ namespace ScreenSharp.Forms
     public class MainForm : StyledForm
     {
         HotKeyManager _hkManager = new HotKeyManager();
-        bool _instaCapuring;
+        bool _instaCapturing;
         readonly string[] _args;
 
         IContainer components;
@@ -77,7 +77,7 @@ namespace ScreenSharp.Forms
             CheckForInstantCommand();
 
             LoadHotKeys();
-            if (_instaCapuring)
+            if (_instaCapturing)
                 ShowInTaskbar = false;
         }
 
@@ -131,7 +131,7 @@ namespace ScreenSharp.Forms
         void Application_ApplicationExit(object sender, EventArgs e)
         {
             notifyIcon.Visible = false;
-            if (!_instaCapuring)
+            if (!_instaCapturing)
             {
                 _hkManager.SaveToFile(Misc.HotKeysFileName);
 
@@ -149,27 +149,27 @@ namespace ScreenSharp.Forms
                 switch (lower)
                 {
                     case "-instant0":
-                        _instaCapuring = true;
+                        _instaCapturing = true;
                         Opacity = 0;
                         CaptureWindow();
                         break;
                     case "-instant1":
-                        _instaCapuring = true;
+                        _instaCapturing = true;
                         Opacity = 0;
                         CaptureFullScreen();
                         return;
                     case "-instant2":
-                        _instaCapuring = true;
+                        _instaCapturing = true;
                         Opacity = 0;
                         CaptureRegion(false);
                         return;
                     case "-instant3":
-                        _instaCapuring = true;
+                        _instaCapturing = true;
                         Opacity = 0;
                         CaptureRegion(true);
                         return;
                     case "-instant4":
-                        _instaCapuring = true;
+                        _instaCapturing = true;
                         Opacity = 0;
                         CaptureDrawnRegion();
                         return;
@@ -214,7 +214,7 @@ namespace ScreenSharp.Forms
                 }
                 catch (Win32Exception ex)
                 {
-                    if (!_instaCapuring)
+                    if (!_instaCapturing)
                         Misc.ShowError(ex.Message);
                 }
             }
@@ -277,7 +277,7 @@ namespace ScreenSharp.Forms
 
             SaveImageToFile(bitmap, "All Screens Capture");
 
-            if (_instaCapuring)
+            if (_instaCapturing)
                 Close();
 
         }
@@ -305,7 +305,7 @@ namespace ScreenSharp.Forms
                     SaveImageToFile(bitmap, "Region Capture");
                 }
 
-                if (_instaCapuring)
+                if (_instaCapturing)
                     Close();
             };
 
@@ -325,7 +325,7 @@ namespace ScreenSharp.Forms
             SaveImageToFile(bitmap, "All App Windows Capture");
 
             Capturing = false;
-            if (_instaCapuring)
+            if (_instaCapturing)
                 Close();
         }
 
@@ -341,7 +341,7 @@ namespace ScreenSharp.Forms
             Bitmap bitmap = DrawHelpers.CaptureFullScreen(0);
             SaveImageToFile(bitmap, "FullScreen Capture");
 
-            if (_instaCapuring)
+            if (_instaCapturing)
                 Close();
         }
 
@@ -370,7 +370,7 @@ namespace ScreenSharp.Forms
                     SaveImageToFile(bitmap, "Region Capture");
                 }
 
-                if (_instaCapuring)
+                if (_instaCapturing)
                     Close();
             };
 
@@ -408,16 +408,16 @@ namespace ScreenSharp.Forms
 
                 manager.Dispose();
 
-                string image = e.CaptureMode == 0
+                string desiredName = e.CaptureMode == 0
                     ? "Window Capture"
                     : "FullScreen Capture";
 
-                SaveImageToFile(bitmap, image);
+                SaveImageToFile(bitmap, desiredName);
             }
             else
                 Misc.PlaySoundAsync(Resources.Cancel);
 
-            if (_instaCapuring && e.ClickType != ClickFunction.Clear)
+            if (_instaCapturing && e.ClickType != ClickFunction.Clear)
                 Close();
         }
 

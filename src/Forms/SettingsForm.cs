@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ScreenSharp.HotKeying;
 using ScreenSharp.MiscClasses;
-using Error = ScreenSharp.MiscClasses.Misc;
 using Resources = ScreenSharp.Properties.Resources;
-using Path = ScreenSharp.MiscClasses.SharpPathing;
 
 namespace ScreenSharp.Forms
 {
@@ -106,7 +104,7 @@ namespace ScreenSharp.Forms
             // if no path specified then error that a path is required
             if (pathPickAutoSave.FullPath.Length == 0 && radioAutoSave.Checked)
             {
-                Error.ShowError("You must specify a auto-save path to use the auto-save feature");
+                Misc.ShowError("You must specify a auto-save path to use the auto-save feature");
                 e.Cancel = true;
             }
             SaveSettings();
@@ -276,7 +274,7 @@ namespace ScreenSharp.Forms
             {
                 // Unchanged keys that fail to register are not reported again.
                 if (_hotKeysModified)
-                    ScreenSharp.MiscClasses.Misc.ShowError(ex.Message);
+                    Misc.ShowError(ex.Message);
             }
         }
 
@@ -363,7 +361,7 @@ namespace ScreenSharp.Forms
 
         private void btnUserManuel_LeftMouseClick(object sender, EventArgs e)
         {
-            Path.StartProcess(Resources.UserManuelPath);
+            SharpPathing.StartProcess(Resources.UserManuelPath);
         }
 
         private void btnClearPathPick_LeftMouseClick(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace ScreenSharp.WindowCapture {
         private void SetupMouseHooks() {
             AppHooker hooker = new AppHooker();
             _mouseHook = new MouseHookListener(hooker);
-            _mouseHook.MouseUp += MouseHook_ButtonDown;
+            _mouseHook.MouseUp += MouseHook_ButtonUp;
             _mouseHook.MouseMove += MouseHook_MouseMove;
             _mouseHook.Start();
         }
@@ -124,13 +124,13 @@ namespace ScreenSharp.WindowCapture {
             if (_allWindows == null)
                 return;
 
-            WindowInfo new_info = GetHoveredWindow();
+            WindowInfo newInfo = GetHoveredWindow();
             // The outline is redrawn only when the hovered window changes, not on every mouse
             // move.
-            bool regionUpdate = !new_info.Equals(_hoveredWindow);
+            bool regionUpdate = !newInfo.Equals(_hoveredWindow);
 
             if (regionUpdate) {
-                _hoveredWindow = new_info;
+                _hoveredWindow = newInfo;
                 UpdateOutlineFormRegion();
             }
 
@@ -181,10 +181,7 @@ namespace ScreenSharp.WindowCapture {
             }
         }
 
-        /// <summary>
-        /// Runs on mouse up even though named for button down.
-        /// </summary>
-        private void MouseHook_ButtonDown(object sender, MouseEventArgs e) {
+        private void MouseHook_ButtonUp(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Left)
                 ClickWindow();
             else if (e.Button == MouseButtons.Right) {

@@ -161,7 +161,7 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
     /// List whose Capacity acts as a cap: adding to a full list drops the entry at the opposite
     /// end.
     /// </summary>
-    class RecentList<Type> : List<Type>
+    class RecentList<T> : List<T>
     {
         #region Constructors
 
@@ -170,7 +170,7 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             Capacity = 10;
         }
 
-        public RecentList(IEnumerable<Type> items)
+        public RecentList(IEnumerable<T> items)
         {
             // The list's own AddRange keeps every item; the capped one would drop all but the last
             // few while the capacity grows.
@@ -180,7 +180,7 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
 
         #endregion
 
-        public new void Add(Type item)
+        public new void Add(T item)
         {
             // Count != 0 guards a zero capacity, where RemoveAt(0) on an empty list would throw.
             if (Count == Capacity &&
@@ -189,7 +189,7 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             base.Add(item);
         }
 
-        public void AddToStart(Type item)
+        public void AddToStart(T item)
         {
             // Adding at the front evicts the last, oldest entry; Add at the end evicts the first.
             if (Count == Capacity &&
@@ -198,10 +198,10 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             base.Insert(0, item);
         }
 
-        public new void AddRange(IEnumerable<Type> items)
+        public new void AddRange(IEnumerable<T> items)
         {
-            foreach (Type T in items)
-                Add(T);
+            foreach (T item in items)
+                Add(item);
         }
 
     }

@@ -122,9 +122,9 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
         {
             Corners corner   = cornerPicker.SelectedCorners;
             // The cast relies on Corners and RectangleCorners sharing the same flag values.
-            RoundedRectangle.RectangleCorners _roundCorners =
+            RoundedRectangle.RectangleCorners roundCorners =
                 (RoundedRectangle.RectangleCorners)corner;
-            GraphicsPath path = RoundedRectangle.Create(BitmapRect, (int)nudRadius.Value, _roundCorners);
+            GraphicsPath path = RoundedRectangle.Create(BitmapRect, (int)nudRadius.Value, roundCorners);
 
             Rectangle rect = BitmapRect;
             // An outer rectangle 10 pixels past the image is added; under the path's fill rule the

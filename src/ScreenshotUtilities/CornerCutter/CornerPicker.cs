@@ -56,19 +56,18 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
         {
             if (!this._changingVal)
             {
-                Corners _corners = Corners.None;
+                Corners corners = Corners.None;
 
                 if (_topLeft.Checked)
-                    _corners |= Corners.TopLeft;
+                    corners |= Corners.TopLeft;
                 if (_topRight.Checked)
-                    _corners |= Corners.TopRight;
+                    corners |= Corners.TopRight;
                 if (_bottomLeft.Checked)
-                    _corners |= Corners.BottomLeft;
+                    corners |= Corners.BottomLeft;
                 if (_bottomRight.Checked)
-                    _corners |= Corners.BottomRight;
+                    corners |= Corners.BottomRight;
 
-                // The local shadows the field; this assignment is what publishes the new set.
-                this._corners = _corners;
+                this._corners = corners;
                 this.OnSelectedCornersChanged();
             }
         }

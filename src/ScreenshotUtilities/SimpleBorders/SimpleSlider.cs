@@ -7,7 +7,7 @@ namespace ScreenSharp.ScreenshotUtilities.SimpleBorders
     {
         #region settings
         private readonly Color _knobColor = Color.FromArgb(187, 216, 129);
-        private readonly Color __knobColorIllum = Color.FromArgb(237, 255, 179);
+        private readonly Color _knobColorIllum = Color.FromArgb(237, 255, 179);
         private readonly SolidBrush _backBrush = new SolidBrush(Color.FromArgb(70, 70, 70));
         #endregion
 
@@ -39,21 +39,21 @@ namespace ScreenSharp.ScreenshotUtilities.SimpleBorders
 
         public Bitmap GetKnobBitmap(bool rollover)
         {
-            var KnobImage = new Bitmap(15, 30);
+            var knobImage = new Bitmap(15, 30);
 
-            using (var G = Graphics.FromImage(KnobImage))
+            using (var G = Graphics.FromImage(knobImage))
             {
                 if (rollover)
-                    G.Clear(__knobColorIllum);
+                    G.Clear(_knobColorIllum);
                 else
                     G.Clear(_knobColor);
 
                 // DrawRectangle covers width + 1 by height + 1 pixels, so subtracting one keeps
                 // the right and bottom border inside the 15x30 bitmap.
-                G.DrawRectangle(Pens.Black, new Rectangle(0, 0, KnobImage.Width - 1, KnobImage.Height - 1));
+                G.DrawRectangle(Pens.Black, new Rectangle(0, 0, knobImage.Width - 1, knobImage.Height - 1));
             }
 
-            return KnobImage;
+            return knobImage;
         }
 
         #endregion

@@ -17,8 +17,8 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
         private bool _useTransparency;
         private GraphicsPath _GP;
 
-        private readonly Random _random1 = new Random();
-        private readonly Random _random2 = new Random();
+        private readonly Random _depthRandom = new Random();
+        private readonly Random _widthRandom = new Random();
 
         private readonly SolidBrush _fill = new SolidBrush(Color.White);
 
@@ -105,16 +105,16 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             return GP;
         }
 
-        private int GeDepthOffset()
+        private int GetDepthOffset()
         {
             // Random.Next excludes the upper bound, so the offset runs from -radius to radius - 1,
             // and a radius of 0 always gives 0.
-            return _random1.Next(_tearDepthRadius * -1, _tearDepthRadius);
+            return _depthRandom.Next(_tearDepthRadius * -1, _tearDepthRadius);
         }
 
         private int GetWidthOffset()
         {
-            return this._random2.Next(this._tearWidthRadius * -1, this._tearWidthRadius);
+            return this._widthRandom.Next(this._tearWidthRadius * -1, this._tearWidthRadius);
         }
 
         private Point[] GetPoints()
@@ -214,7 +214,7 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
                 // Points alternate between a shallow tip at TearDepthVarRadius from the edge and a
                 // deep one at TearDepth plus the offset. By default these are 9 pixels and 16 to
                 // 33 pixels.
-                var realHeight = min ? this._tearDepthRadius : this._tearDepth + GeDepthOffset();
+                var realHeight = min ? this._tearDepthRadius : this._tearDepth + GetDepthOffset();
 
                 points.Add(new Point(i, realHeight));
 
@@ -239,7 +239,7 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
                 // Same alternation as the top, measured in from the right edge.
                 var realWidth = min
                                     ? this._oldBitmap.Width - this._tearDepthRadius
-                                    : _oldBitmap.Width - this._tearDepth - this.GeDepthOffset();
+                                    : _oldBitmap.Width - this._tearDepth - this.GetDepthOffset();
 
                 points.Add(new Point(realWidth, i));
 
@@ -264,7 +264,7 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             {
                 // Measured from the left edge. The deep tip subtracts the offset here, which gives
                 // the same spread as the other sides.
-                var realWidth = max ? this._tearDepthRadius : _tearDepth - GeDepthOffset();
+                var realWidth = max ? this._tearDepthRadius : _tearDepth - GetDepthOffset();
 
                 points.Push(new Point(realWidth, i));
 
@@ -289,7 +289,7 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
             {
                 var realHeight = min
                                     ? _oldBitmap.Height - this._tearDepthRadius
-                                    : _oldBitmap.Height - this._tearDepth - this.GeDepthOffset();
+                                    : _oldBitmap.Height - this._tearDepth - this.GetDepthOffset();
 
                 // The stack reverses these, so bottom points come out right to left.
                 points.Push(new Point(i, realHeight));
