@@ -497,40 +497,31 @@ namespace ScreenSharp.AppControls
 
         private void DrawLowerRightTriangle()
         {
-            float f1 = _cropRect.X + _cropRect.Width - _triRad;
-            float f2 = _cropRect.Y + _cropRect.Height;
-            float f3 = _cropRect.X + _cropRect.Width;
-            float f4 = _cropRect.Y + _cropRect.Height - _triRad;
-            float f5 = _cropRect.X + _cropRect.Width;
-            float f6 = _cropRect.Y + _cropRect.Height;
-
-            PointF[] points = { new PointF(f1, f2), new PointF(f3, f4), new PointF(f5, f6) };
+            PointF[] points = {
+                new PointF(_cropRect.X + _cropRect.Width - _triRad, _cropRect.Y + _cropRect.Height),
+                new PointF(_cropRect.X + _cropRect.Width, _cropRect.Y + _cropRect.Height - _triRad),
+                new PointF(_cropRect.X + _cropRect.Width, _cropRect.Y + _cropRect.Height)
+            };
             _bufGraphics.Graphics.FillPolygon(_cropperBrush, points);
         }
 
         private void DrawLowerLeftTriangle()
         {
-            float f1 = _cropRect.X;
-            float f2 = _cropRect.Y + _cropRect.Height - _triRad;
-            float f3 = _cropRect.X;
-            float f4 = _cropRect.Y + _cropRect.Height;
-            float f5 = _cropRect.X + _triRad;
-            float f6 = _cropRect.Y + _cropRect.Height;
-
-            PointF[] points = { new PointF(f1, f2), new PointF(f3, f4), new PointF(f5, f6) };
+            PointF[] points = {
+                new PointF(_cropRect.X, _cropRect.Y + _cropRect.Height - _triRad),
+                new PointF(_cropRect.X, _cropRect.Y + _cropRect.Height),
+                new PointF(_cropRect.X + _triRad, _cropRect.Y + _cropRect.Height)
+            };
             _bufGraphics.Graphics.FillPolygon(_cropperBrush, points);
         }
 
         private void DrawUpperRightTriangle()
         {
-            float f1 = _cropRect.Location.X + _cropRect.Width - _triRad;
-            float f2 = _cropRect.Location.Y;
-            float f3 = _cropRect.Location.X + _cropRect.Width;
-            float f4 = _cropRect.Location.Y;
-            float f5 = _cropRect.Location.X + _cropRect.Width;
-            float f6 = _cropRect.Location.Y + _triRad;
-
-            PointF[] points = { new PointF(f1, f2), new PointF(f3, f4), new PointF(f5, f6) };
+            PointF[] points = {
+                new PointF(_cropRect.Location.X + _cropRect.Width - _triRad, _cropRect.Location.Y),
+                new PointF(_cropRect.Location.X + _cropRect.Width, _cropRect.Location.Y),
+                new PointF(_cropRect.Location.X + _cropRect.Width, _cropRect.Location.Y + _triRad)
+            };
             _bufGraphics.Graphics.FillPolygon(_cropperBrush, points);
         }
 

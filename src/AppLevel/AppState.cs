@@ -180,8 +180,7 @@ namespace ScreenSharp.AppLevel {
             /// </summary>
             public static Size GetSize(string key, Size fallBack) {
 
-                var siz = GetPoint(key, (Point)fallBack);
-                return (Size)siz;
+                return (Size)GetPoint(key, (Point)fallBack);
             }
 
             /// <summary>

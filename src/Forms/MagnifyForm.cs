@@ -159,8 +159,6 @@ namespace ScreenSharp.Forms
             var y = rect.Y + rect.Height - Height;
             BottomLeftRect = new Rectangle(rect.X, y, Width, Height);
 
-            x = rect.X + rect.Width - Width;
-            y = rect.Y + rect.Height - Height;
             BottomRightRect = new Rectangle(x, y, Width, Height);
         }
     }

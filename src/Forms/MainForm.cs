@@ -408,7 +408,7 @@ namespace ScreenSharp.Forms
 
                 manager.Dispose();
 
-                string desiredName = e.CaptureMode == 0
+                string desiredName = e.CaptureMode == CaptureMode.VisibleWindows
                     ? "Window Capture"
                     : "FullScreen Capture";
 

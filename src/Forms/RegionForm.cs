@@ -55,8 +55,7 @@ namespace ScreenSharp.Forms
 		{
 			// The frozen bitmap is sampled instead of the live screen, so changes after the freeze
 			// do not appear.
-			var capRegion = new Rectangle(_regionRect.X, _regionRect.Y, _regionRect.Width, _regionRect.Height);
-			var capClient = DrawHelpers.RectToClient(capRegion);
+			var capClient = DrawHelpers.RectToClient(_regionRect);
 			var bmp = _frmFreeze.GetBitmapPortion(capClient);
 			if (_useEllipse)
 			{

@@ -329,10 +329,8 @@ namespace ScreenSharp.Forms
             foreach (System.Windows.Forms.Control t in grpHotkeying.Controls)
             {
                 var pickerT = t as HotKeyPicker;
-                var notEqual = !ReferenceEquals(picker, pickerT);
-                if (pickerT != null)
-                    if (notEqual)
-                        hkPickers.Push(pickerT);
+                if (pickerT != null && !ReferenceEquals(picker, pickerT))
+                    hkPickers.Push(pickerT);
             }
             // return the stack
             return hkPickers.ToArray();

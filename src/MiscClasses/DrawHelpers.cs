@@ -87,7 +87,6 @@ namespace ScreenSharp.MiscClasses
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					g.PixelOffsetMode = PixelOffsetMode.HighQuality;
 					g.InterpolationMode = InterpolationMode.High;
-					g.SmoothingMode = SmoothingMode.AntiAlias;
 					// A colored mask is antialiased; the transparent branch below uses no
 					// smoothing, because blended edge pixels would not exactly match Magenta and
 					// would stay visible.
@@ -172,7 +171,7 @@ namespace ScreenSharp.MiscClasses
 		/// </summary>
 		public static Rectangle RectToClient(Rectangle rect)
 		{
-			var bounds = DisplayBounds; ;
+			var bounds = DisplayBounds;
 			var x = rect.X - bounds.X;
 			var y = rect.Y - bounds.Y;
 			return new Rectangle(x, y, rect.Width, rect.Height);

@@ -133,14 +133,14 @@ namespace ScreenSharp.WindowCapture {
         private void SetBounds() {
             Marshalling.RECT rect;
             NativeMethods.GetWindowRect(Handle, out rect);
-            Rectangle p = rect.ToDrawingRect();
+            Rectangle bounds = rect.ToDrawingRect();
 
             if(this.WindowState == FormWindowState.Maximized) {
                 // A maximized window takes the working area of the screen it is on instead of its
                 // raw rectangle.
-                this.Bounds = Screen.GetWorkingArea(p);
+                this.Bounds = Screen.GetWorkingArea(bounds);
             } else {
-                this.Bounds = rect.ToDrawingRect();
+                this.Bounds = bounds;
             }
         }
 

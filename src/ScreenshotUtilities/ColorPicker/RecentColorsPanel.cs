@@ -56,13 +56,13 @@ namespace ScreenSharp.ScreenshotUtilities.ColorPicker
             _GFX.Clear(BackColor);
             // With no colours Count is zero and w becomes infinity, but the loop never runs, so
             // only the border is drawn.
-            float w = (float)Width / (float)_colors.Count;
+            float w = (float)Width / _colors.Count;
             for (int i = 0; i < _colors.Count; i++)
             {
                 // Each stripe starts at Width * i / Count; with Width 100 and 3 colours they start
                 // at 0, 33.3 and 66.7.
-                float pct = (float)i / (float)_colors.Count;
-                float x = (float)Width * pct;
+                float pct = (float)i / _colors.Count;
+                float x = Width * pct;
                 RectangleF rect = new RectangleF(x, 0, w, Height);
 
                 using (var brush = new SolidBrush(_colors[i]))

@@ -73,9 +73,7 @@ namespace ScreenSharp.ScreenshotUtilities.CornerCutter
             AppState.Retrieve.RestoreCheckBox(chkUseTrans);
             AppState.Retrieve.RestoreColorPicker(clrPickerFill);
 
-            // The default 15 equals all four corner flags combined, matching the designer's
-            // Corners.All.
-            int corner = AppState.Retrieve.GetInt("SelectedCorners", 15);
+            int corner = AppState.Retrieve.GetInt("SelectedCorners", (int)Corners.All);
             cornerPicker.SelectedCorners = (Corners)corner;
         }
 

@@ -461,7 +461,7 @@ namespace ScreenSharp.ScreenshotUtilities.TornEdges
         /// <summary>
         /// The range multiplier at which to combine points. Use this to combine close points to clean up the corners of the tearage. 1 virtually combines all where 0 combines nothing
         /// </summary>
-        [DefaultValue((float)0.35f), Category("Appearance")
+        [DefaultValue(0.35f), Category("Appearance")
         , Description(
 @"The range multiplier at which to combine points. 
         Use this to combine close points to clean up the corners of the tearage. 
