@@ -16,7 +16,7 @@ namespace ScreenSharp
 	internal class CmdUtil 
 	{
 		bool _pathIsDir;
-		bool _supressMsgs;
+		bool _suppressMsgs;
 
 		int _index;
 		int _paintTime = 200;
@@ -62,8 +62,8 @@ namespace ScreenSharp
 				SetPaintTime();
 				//Set the image format from the file extension
 				SetImageFormatFromExtension();
-				//See if we should supress messages
-				CheckForSupress();
+				//See if we should suppress messages
+				CheckForSuppress();
 
 				/*The rest of these are only used when more arguments are passed like '/f'. 
 				 * They are looped since there could be an infinite number of screenshot types 
@@ -173,11 +173,11 @@ namespace ScreenSharp
 		/// <summary>
 		/// Gets rid of any messages from getting thrown
 		/// </summary>
-		void CheckForSupress()
+		void CheckForSuppress()
 		{
 			for (int i = 0; i < _args.Count; i++) {
 				if (_args[i] == "-nomsg" || _args[i] == "/nomsg") {
-					_supressMsgs = true;
+					_suppressMsgs = true;
 					_args.RemoveAt(i);
 					i--;
 				}
@@ -371,7 +371,7 @@ namespace ScreenSharp
 
 		void ShowErrorMessage(string message)
 		{
-			if (!_supressMsgs) {
+			if (!_suppressMsgs) {
 				MessageBox.Show(message, _title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}

@@ -24,7 +24,7 @@ namespace ScreenSharp.HotKeying
         /// WM_HOTKEY, the message Windows posts to the registering window when a registered hotkey
         /// is pressed.
         /// </summary>
-        private const int _WM_HOTKEY_ID = 0x0312;
+        private const int _WM_HOTKEY = 0x0312;
         private HotKey[] _hotKeys = new HotKey[0];
 
 
@@ -231,7 +231,7 @@ namespace ScreenSharp.HotKeying
         /// </summary>
         public string GetHotKeyName(Message msg)
         {
-            if (msg.Msg == _WM_HOTKEY_ID)
+            if (msg.Msg == _WM_HOTKEY)
             {
                 foreach (HotKey HK in HotKeys)
                 {
